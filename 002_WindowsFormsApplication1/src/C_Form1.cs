@@ -1,0 +1,1120 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace WindowsFormsApplication1
+{
+    public partial class C_Form1 : Form
+    {
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            if (MFComMode == 50)
+            {
+                setServiceModeToolStripMenuItem.BackColor = Color.LightGreen;
+                setRunModeToolStripMenuItem.BackColor = Color.White;
+            }
+            else if (MFComMode == 0)
+            {
+                setServiceModeToolStripMenuItem.BackColor = Color.White;
+                setRunModeToolStripMenuItem.BackColor = Color.LightGreen;
+            }
+
+            // Reply strings are stored elsewhere, and only their flags are set there. They are
+            // handled here on the UI thread. Only one of init or reply is handled per tick.
+            if (ProcessInitParamFlag == 1)
+            {
+                ProcessInitParam(SaveParamString);
+                ProcessInitParamFlag = 0;
+            }
+            else if (ProcessParamReplyFlag == 1)
+            {
+                ProcessParamReply(ParamReplyString);
+                ProcessParamReplyFlag = 0;
+            }
+
+            if (ProcessTraceFlag == 1)
+            {                
+                ProcessTrace(TraceString);
+                ProcessTraceFlag = 0;
+            }
+            else if (ProcessTraceFlag == 2)
+            {                
+                ProcessFlowOnly(TraceString);
+                ProcessTraceFlag = 0;
+            }
+
+            // Stopping is delayed until init has gone back to 0, so a disconnect does not cut off
+            // the timer's own cleanup.
+            if (DisconnectClicked == 1 && MFInitStatus == 0)
+            {
+                DisconnectClicked = 0;
+                timer1.Enabled = false;
+            }
+            
+            switch (timer1_state)
+            {
+                case timer1_mode.timer1_idle:
+                    HartRqPending = 0;
+
+                    // Init sequence: status 2 is set after the temperature read and switches to
+                    // service mode. Status 3 moves to 4, and status 4 keeps polling until the
+                    // parameter ranges arrive.
+                    if (MFInitStatus == 2)
+                    {
+                        InitParamFormHandle.InfoLabel2.Text = my_language.UserMsgListMsg[8];
+                        InitParamFormHandle.Update();
+
+                        SetMFService();                     
+                        MFInitStatus = 3;
+                        MFInitDelayCount = 0;
+                    }
+
+                    if (MFInitStatus == 4)
+                    {
+                        InitParamFormHandle.InfoLabel2.Text = my_language.UserMsgListMsg[9];
+                        InitParamFormHandle.Update();
+
+                        MFInitDelayCount++;
+                        // "/S" is sent again on every tick after the first while status stays at
+                        // 4. It stops once UpdatePCParam has seen all five address ranges and sets
+                        // status 10.
+                        if (MFInitDelayCount > 1)
+                        {
+                            MFSendCommand("/S");
+                            MFInitDelayCount = 1;
+                        }
+                    }
+
+                    // This block is checked after the status-4 block, so setting 4 here takes
+                    // effect on the next tick. The delay counter is reset, so the send inside is
+                    // skipped at this point.
+                    if (MFInitStatus == 3)
+                    {
+                        MFInitDelayCount++;
+                        if (MFInitDelayCount > 1)
+                        {
+                            MFSendCommand("/P280:0");    //low access level
+                            MFInitDelayCount = 1;
+                        }
+                        MFInitStatus = 4;
+                        MFInitDelayCount = 0;
+                    }
+
+                    // Manual query and send only run in service mode (50) once init is finished
+                    // (10). They take priority over polling on the same tick, and each click is
+                    // used up once.
+                    if (MFComMode == 50 && MFInitStatus == 10 && ParamQueryClicked)
+                    {
+                        ParamQueryClicked = false;
+                        MFSendCommand(MyParamQueryString);
+
+                        if(ManualParamBox.Text.Length>0)
+                            MsgParamBox("\r\n<< " + MyParamQueryString + "\r\n");
+                        else
+                            MsgParamBox("<< " + MyParamQueryString + "\r\n");
+
+                        StatusLabel.Text = my_language.UserMsgListMsg[6];
+
+                        dispReply = 1;
+                    }
+                    else if (MFComMode == 50 && MFInitStatus == 10 && ParamSendClicked)
+                    {
+                        ParamSendClicked = false;
+                        MFSendCommand(MyParamSendString);
+
+                        if (ManualParamBox.Text.Length > 0)
+                            MsgParamBox("\r\n<< " + MyParamSendString + "\r\n");
+                        else
+                            MsgParamBox("<< " + MyParamSendString + "\r\n");
+
+                        StatusLabel.Text = my_language.UserMsgListMsg[7];
+
+                        dispReply = 1;
+                    }
+
+                    else if (MFComMode == 50 && MFInitStatus == 10 && !TraceTabActive && !FlowTabActive)
+                    {//out of tabs
+                        StatusLabel.Text = my_language.UserMsgListMsg[5];
+                    }
+                    else if (MFComMode == 50 && MFInitStatus == 10 && TraceTabActive)
+                    {      
+                        GetMFTraceCount++;
+                        StatusLabel.Text = my_language.UserMsgListMsg[1];
+                        // In the trace tab the counter cycles through three ticks. Tick 1 only
+                        // shows status, tick 2 reads mA, and tick 3 requests the trace and resets
+                        // both counters.
+                        if(GetMFTraceCount==2)
+                        {//g
+                            timer1_state = timer1_mode.timer1_get_ma;
+
+                            StatusLabel.Text = my_language.UserMsgListMsg[2];
+                        }
+                        else if (GetMFTraceCount > 1)
+                        {//freq    
+                            // The counter can only reach 3 here, because 2 is caught by the test
+                            // above.
+                            GetMFTraceCount = 0;
+                            // Both counters are cleared, so moving between the trace and flow tabs
+                            // restarts the cycle.
+                            GetMFFlowCount = 0; 
+                            GetMFTrace();
+                            
+                            StatusLabel.Text = my_language.UserMsgListMsg[4];
+                        }                        
+                    }
+                    else if (MFComMode == 50 && MFInitStatus == 10 && FlowTabActive)
+                    {    
+                        GetMFFlowCount++;
+                        StatusLabel.Text = my_language.UserMsgListMsg[1];
+                        if (GetMFFlowCount == 2)
+                        {//g
+                            timer1_state = timer1_mode.timer1_get_ma;
+
+                            StatusLabel.Text = my_language.UserMsgListMsg[2];
+                        }
+                        else if (GetMFFlowCount > 1)
+                        {//@,#,flow     
+                            GetMFFlowCount = 0;
+                            GetMFTraceCount = 0;
+                            GetMFFlow();
+
+                            StatusLabel.Text = my_language.UserMsgListMsg[3];
+                        }  
+                    }
+                    break;
+
+                case timer1_mode.timer1_send_address:
+                    C_button1_search.Text = my_language.get_string_from_control_name("M_scanning");
+                    my_communications.Device_polling_address = (byte)Convert.ToByte(textBox1.Text);
+                    button_connected.BackColor = Color.Transparent;
+                    textBox1.Text = my_communications.Device_polling_address.ToString();
+                    listBox1.Items.Clear();
+                    toolStripStatusLabel1.BackColor = Color.Transparent;
+                    send_hart_command_number = 0;
+
+                    if (my_communications.create_string_from_command(0,command_data, 0 ,"Short"))
+                    {
+                        toolStripStatusLabel1.Text = my_language.get_string_from_control_name("M_could_not_open_port") 
+                                                + (my_communications.comPort.PortName);
+                        toolStripStatusLabel1.BackColor = Color.Red;
+                        timer1_state = timer1_mode.timer1_done;
+                    }
+                    else
+                    {
+                        timer1_state = timer1_mode.timer1_wait_reply;
+                    }
+                    break;
+
+                case timer1_mode.timer1_wait_reply:
+
+                    if (my_communications.rx_timeout)
+                    {
+                        timer1_state = timer1_mode.timer1_get_next_address;
+                    }
+                    else if (my_communications.got_hart_data)
+                    {
+                        int no_of_parameters = 0;
+                        Decode_hart_command response = new Decode_hart_command(send_hart_command_number,
+                                                                                my_communications.Hart_rx_data,
+                                                                                my_communications.no_of_bytes,
+                                                                                out no_of_parameters);
+                        string say = string.Format("{0}  :{1:0000}    :{2:X00}:{3:X00}",
+                                                         my_communications.Device_polling_address,
+                                                         response.Device_id_lng,
+                                                         response.Device_type[0],
+                                                         response.Device_type[1]);
+                        StatusLabel.Text = say;
+                        C_button1_search.Text = my_language.get_string_from_control_name("M_disconnect");
+                        button_connected.Text = my_language.get_string_from_control_name("M_connected");
+
+                        C_button_send.Enabled = true;
+                        C_button_set_4_ma.Enabled = true;
+                        C_button_set_20_ma.Enabled = true;
+                        C_button_set_poll_address.Enabled = true;
+                        C_button_get.Enabled = true;
+                        C_button_set.Enabled = true;
+
+                        ManualGetButton.Enabled = true;
+                        ManualSetButton.Enabled = true;
+                        DefaultButton.Enabled = true;
+                        ResumemA_button.Enabled = true;
+
+                        AccessLevelCombo.SelectedIndex = 0;
+
+                        send_hart_command_long = my_language.get_string_from_control_name("M_long");
+                        my_communications.Device_type[0] = response.Device_type[0];
+                        my_communications.Device_type[1] = response.Device_type[1];
+                        my_communications.Device_id[0] = response.Device_id[0];
+                        my_communications.Device_id[1] = response.Device_id[1];
+                        my_communications.Device_id[2] = response.Device_id[2];
+                        send_hart_command_number = 123;
+                        send_hart_command_len = 5;
+                        command_data[0] = 0;
+                        command_data[1] = 0;
+                        command_data[2] = 1;
+                        command_data[3] = 13;
+                        command_data[4] = 4;
+                        my_communications.create_string_from_command(send_hart_command_number,
+                                                                     command_data,
+                                                                     send_hart_command_len,
+                                                                     send_hart_command_long);
+                         timer1_state = timer1_mode.timer1_get_basic_parameters;
+                    }
+                    break;
+
+                case timer1_mode.timer1_get_next_address:
+                    // The post-increment compares the old value, so addresses up to 63 are still
+                    // probed before the scan stops. 62 goes to 63, and 63 fails the test and ends
+                    // the scan.
+                    if (my_communications.Device_polling_address++ > 62)
+                        timer1_state = timer1_mode.timer1_done;
+                    else
+                    {
+                        textBox1.Text = my_communications.Device_polling_address.ToString();
+                        textBox2.Text = textBox1.Text;
+                        my_communications.create_string_from_command(0, command_data, 0, "Short");
+                        timer1_state = timer1_mode.timer1_wait_reply;
+                    }
+                    break;
+
+                case timer1_mode.timer1_get_basic_parameters:
+                    if (my_communications.rx_timeout )
+                    {
+                        // retry_send is not cleared before this state, so earlier failures count
+                        // toward the limit of four resends.
+                        if (retry_send++ > 3)
+                            timer1_state = timer1_mode.timer1_done;
+                        else
+                            my_communications.create_string_from_command(send_hart_command_number,
+                                                                         command_data,
+                                                                         send_hart_command_len,
+                                                                         send_hart_command_long);
+                    }
+                    else if (my_communications.got_hart_data )
+                    {
+                        int no_of_parameters = 0;
+                        Decode_hart_command response = new Decode_hart_command(send_hart_command_number,
+                                                                               my_communications.Hart_rx_data,
+                                                                               my_communications.no_of_bytes,
+                                                                               out no_of_parameters);
+                        for (int n = 0; n < no_of_parameters; n++)
+                            populate_text_boxes(send_hart_command_number, 
+                                                ref response.value, 
+                                                response.parameter_offset +n);
+                        timer1_state = timer1_mode.timer1_get_password_status;
+                        textBox4.Text = "";
+                    }
+                    break;
+
+                case timer1_mode.timer1_send_command:
+                    my_communications.create_string_from_command(send_hart_command_number, 
+                                                                 command_data,
+                                                                 send_hart_command_len,
+                                                                 send_hart_command_long);
+                    timer1_state = timer1_mode.timer1_send_command_wait;
+
+                    my_communications.CheckElapse = true;
+                    break;
+
+                case timer1_mode.timer1_send_command_noreply:
+                    my_communications.create_string_from_command(send_hart_command_number, 
+                                                                 command_data,
+                                                                 send_hart_command_len,
+                                                                 send_hart_command_long);
+                    // Nothing waits for a reply here. CheckElapse is cleared so no timeout is
+                    // raised for this send.
+                    timer1_state = timer1_mode.timer1_idle;
+
+                    my_communications.CheckElapse = false;
+                    break;
+
+                case timer1_mode.timer1_send_command_wait:
+                    if (my_communications.rx_timeout )
+                    {
+                        my_communications.myBufLen = 0;
+                        retry_send++;
+
+                        // A command that expects a reply is resent only once. After that the tool
+                        // returns to idle in service mode, or disconnects otherwise.
+                        if (retry_send > 1)
+                        {   // only send it once (so can allow rv send to be aborted if no reply)
+                            if (MFComMode == 50)
+                            {
+                                timer1_state = timer1_mode.timer1_idle;
+                            }
+                            else
+                                timer1_state = timer1_mode.timer1_done;
+
+                            retry_send = 0;
+                            HartRqPending = 0;
+                        }
+                        else
+                        {
+                            my_communications.create_string_from_command(send_hart_command_number,
+                                                                         command_data,
+                                                                         send_hart_command_len,
+                                                                         send_hart_command_long);
+
+                            my_communications.CheckElapse = true;
+                        }
+                    }
+                        
+                    else if (my_communications.got_hart_data )
+                    {
+                        HartRqPending = 0;
+                        my_communications.myBufLen = 0;
+                        // The communications timer is stopped once data arrives, so a late timeout
+                        // cannot start a resend.
+                        my_communications.timer1.Enabled = false;
+
+                        button_connected.BackColor = Color.LightGreen;
+                        button_connected.Text = my_language.get_string_from_control_name("M_connected");
+
+                        int no_of_parameters = 0;
+                        Decode_hart_command response = new Decode_hart_command(send_hart_command_number,
+                                                                               my_communications.Hart_rx_data,
+                                                                               my_communications.no_of_bytes,
+                                                                               out no_of_parameters);
+                        for (int n = 0; n < no_of_parameters; n++)
+                            populate_text_boxes(send_hart_command_number, ref response.value, response.parameter_offset +n);
+
+                        single_command_send = false;
+
+                        // Replies to the MFCommandNumber command carry a payload. In mode 100 it
+                        // is passed to the client, and otherwise it is treated as a local packet.
+                        if (send_hart_command_number == MFCommandNumber)
+                        {//if from MicroFlow
+                            if (response.MFByteLen > 0 && MFComMode == 100)
+                            {
+                                PServer2.SendMessage(response.MFByte, response.MFByteLen, PServer2.clientse);
+                            }
+                            else
+                            {
+                                FromMFString = response.MFData;
+                                HandleMFPacket();
+                            }
+
+                            timer1_state = timer1_mode.timer1_idle;
+                        }
+                        else
+                        {
+                            timer1_state = timer1_mode.timer1_idle;
+                        }
+                    }
+                    break;
+
+                case timer1_mode.timer1_get_password_status:
+                    retry_send = 0;
+                    send_hart_command_number = 123;
+                    send_hart_command_len = 5;
+                    command_data[0] = 0;
+                    command_data[1] = 0;
+                    command_data[2] = 21;
+                    command_data[3] = 2;
+                    command_data[4] = 4;
+                    my_communications.create_string_from_command(send_hart_command_number,command_data,
+                                                                 send_hart_command_len,send_hart_command_long);
+                    timer1_state = timer1_mode.timer1_get_password_status_wait;
+                    break;
+
+                case timer1_mode.timer1_get_password_status_wait:
+                    if (my_communications.rx_timeout )
+                    {
+                        if (retry_send++ > 3)
+                            timer1_state = timer1_mode.timer1_done;
+                        else
+                            my_communications.create_string_from_command(send_hart_command_number,
+                                                                         command_data,
+                                                                         send_hart_command_len,
+                                                                         send_hart_command_long);
+                    }
+                    else if (my_communications.got_hart_data)
+                    {
+                        int no_of_parameters = 0;
+                        Decode_hart_command response = new Decode_hart_command(send_hart_command_number,
+                                                                               my_communications.Hart_rx_data,
+                                                                               my_communications.no_of_bytes,
+                                                                               out no_of_parameters);
+                        for (int n = 0; n < no_of_parameters; n++)
+                            populate_text_boxes(send_hart_command_number,
+                                                ref response.value,
+                                                response.parameter_offset + n);
+                        timer1_state = timer1_mode.timer1_get_ma;
+                    }
+                    break;
+
+                case timer1_mode.timer1_get_ma:
+                    HartRqPending = 1; 
+                    send_hart_command_number = 2;
+                    send_hart_command_len = 0;
+                    my_communications.create_string_from_command(send_hart_command_number,command_data,
+                                                                 send_hart_command_len,send_hart_command_long);
+                    timer1_state = timer1_mode.timer1_get_ma_ok;
+                    break;
+
+                case timer1_mode.timer1_get_ma_ok:
+                    if (my_communications.rx_timeout)
+                    {
+                        if (retry_send++ > 2)
+                            timer1_state = timer1_mode.timer1_done;
+                        else
+                            my_communications.create_string_from_command(send_hart_command_number,
+                                                                         command_data,
+                                                                         send_hart_command_len,
+                                                                         send_hart_command_long);
+                    }
+                    else if (my_communications.got_hart_data)
+                    {
+                        button_connected.BackColor = Color.LightGreen;
+                        button_connected.Text = my_language.get_string_from_control_name("M_connected");
+
+                        int no_of_parameters = 0;
+                        Decode_hart_command response = new Decode_hart_command(send_hart_command_number,
+                                                                               my_communications.Hart_rx_data,
+                                                                               my_communications.no_of_bytes,
+                                                                               out no_of_parameters);
+                        populate_text_boxes(send_hart_command_number, ref response.value, response.parameter_offset);
+
+                        // After init, the mA read is one step of the idle polling cycle. Before
+                        // init, the connect sequence goes on to the temperature read.
+                        if (MFInitStatus == 10)
+                            timer1_state = timer1_mode.timer1_idle;
+                        else
+                            timer1_state = timer1_mode.timer1_get_temp;
+                    }
+                    break;
+
+                case timer1_mode.timer1_get_temp:
+                    command_data[0] = 0;
+                    command_data[1] = 0;
+                    command_data[2] = 74;
+                    command_data[3] = 1;
+                    command_data[4] = 4;
+                    send_hart_command_number = 123;
+                    send_hart_command_len = 5;
+                    my_communications.create_string_from_command(send_hart_command_number, command_data,
+                                                            send_hart_command_len,send_hart_command_long);
+                    timer1_state = timer1_mode.timer1_get_temp_ok;
+                    break;
+
+                case timer1_mode.timer1_get_temp_ok:
+                    if (my_communications.got_hart_data)
+                    {
+                        int no_of_parameters = 0;
+                        Decode_hart_command response = new Decode_hart_command(send_hart_command_number,
+                                                                               my_communications.Hart_rx_data,
+                                                                               my_communications.no_of_bytes,
+                                                                               out no_of_parameters);
+                        for (int n = 0; n < no_of_parameters; n++)
+                            populate_text_boxes(send_hart_command_number,
+                                                ref response.value,
+                                                response.parameter_offset + n);
+                        timer1_state = timer1_mode.timer1_idle;
+                        // Status 2 starts the service-mode init on the next idle tick.
+                        MFInitStatus = 2;
+                    }
+                    else if (my_communications.rx_timeout)
+                    {
+                        if (retry_send++ > 2)
+                            timer1_state = timer1_mode.timer1_done;
+                        else
+                            my_communications.create_string_from_command(send_hart_command_number,
+                                                                         command_data, 
+                                                                         send_hart_command_len,
+                                                                         send_hart_command_long);
+                    }
+                    break;
+
+                case timer1_mode.timer1_done:
+                    button_connected.BackColor = Color.Red;			
+                    timer1.Enabled = false;
+
+                    button_connected.BackColor = Color.LightSalmon;
+                    button_connected.Text = my_language.get_string_from_control_name("M_not_connected");
+                    C_button1_search.Text = my_language.get_string_from_control_name("M_search");
+                    
+                    // Clearing all five range flags and the init status means the next connect
+                    // runs the full parameter init again.
+                    InitCheck[0] = 0;
+                    InitCheck[1] = 0;
+                    InitCheck[2] = 0;
+                    InitCheck[3] = 0;
+                    InitCheck[4] = 0;
+                    MFInitStatus = 0;
+                    InitParamCount = 0;
+                    InitParamFormHandle.UpdateBar(0);
+
+                    StatusLabel.Text = "";
+                    break;
+
+                case timer1_mode.timer1_logon:
+                    // The buffer allocated here is replaced by GetBytes on the next line.
+                    byte[] b;//1 byte logon level, 1 write protect byte, 4 passcode bytes
+                    b = new byte[4];
+                    // GetBytes gives the byte order of the host, which is little-endian on
+                    // Windows. Bytes 3 to 0 are copied in reverse, so the passcode is sent most
+                    // significant byte first.
+                    b = BitConverter.GetBytes(Globals.passcode);
+
+                    command_data[0] = Globals.logon;
+                    if(Globals.write_protect) command_data[1]=1;
+                    else command_data[1]=0;
+                    command_data[2] = b[3];
+                    command_data[3] = b[2];
+                    command_data[4] = b[1];
+                    command_data[5] = b[0];
+
+                    send_hart_command_number = 122;
+                    send_hart_command_len = 6;
+                    
+                    my_communications.create_string_from_command(send_hart_command_number, command_data,
+                                                            send_hart_command_len,send_hart_command_long);
+                    timer1_state = timer1_mode.timer1_send_command_wait;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The reply is expected to look like a two-character prefix, then address:value. Anything
+        /// else throws, because nothing here catches parse errors.
+        /// </summary>
+        private void ProcessParamReply(string ParamReplyString){
+            
+            string[] tempArr;
+            int tempAdd;
+            int tempDat;
+            
+            char[] delimiterChars = { ':' };
+            tempArr = ParamReplyString.Split(delimiterChars);
+            tempArr[0] = tempArr[0].Substring(2);
+            tempAdd = Convert.ToInt32(tempArr[0]);
+            tempDat = Convert.ToInt32(tempArr[1]);
+
+            UpdatePCParam(tempAdd,tempDat);
+            // The cached value is set only for entries marked in use. UpdatePCParam above also
+            // writes dat for every entry.
+            if (MFParamList[tempAdd].inuse == 1)
+            {
+                MFParamList[tempAdd].dat=(UInt16)tempDat;
+            }
+
+            if (currentManualParamAdd == tempAdd){
+                ParamAddressBox.Text = tempAdd.ToString();
+                ParamValueBox.Text = tempDat.ToString();
+
+                if (dispReply == 1){
+                    dispReply = 0;
+                    MsgParamBox("== " + ParamReplyString + "\r\n");
+                }
+            }
+            if (currentParamAdd == tempAdd){
+                textBox4.Text = tempDat.ToString();
+                textBox4.BackColor = Color.LightGreen;
+            }
+        }
+        /// <summary>
+        /// A frame is payload text, then a newline, then a decimal checksum, then '^'. The sum
+        /// covers each character code, including the newline, and the digits of the checksum are
+        /// subtracted out. The frame is accepted only if what remains equals that number.
+        /// </summary>
+        private void ProcessInitParam(string SaveParamString){
+            int i,j,k;
+            int tempSum=0;
+            string tempStr = "";
+
+            for (i = 0; i < SaveParamString.Length; ++i){
+                switch (SaveParamString[i]){
+                    case '\n':
+                        tempSum = tempSum + SaveParamString[i];
+                        // Remove(0) clears the whole string, so the text seen before a newline is
+                        // dropped and not counted.
+                        if (tempStr.Length > 0) tempStr = tempStr.Remove(0);
+                        break;
+                    case '^':
+                        k = Convert.ToInt32(tempStr);
+                        for (j = 0; j < tempStr.Length; ++j){
+                            tempSum = tempSum - (tempStr[j]);
+                        }
+                        if (tempSum == k){
+                            // When the checksum matches, the whole input string is re-parsed, not
+                            // only the current frame.
+                            ExtractParamString(SaveParamString);
+                        }
+                        if (tempStr.Length > 0) tempStr = tempStr.Remove(0);
+                        break;
+                    default:
+                        tempSum = tempSum + SaveParamString[i];
+                        tempStr = tempStr + SaveParamString[i].ToString();
+                        break;
+                }
+            }
+        }
+        private void ExtractParamString(string InputString){
+            int i;
+            
+            int tempAdd=0;
+            int tempDat=0;
+            string tempStr = "";
+
+            for (i = 0; i < InputString.Length; ++i){
+                switch (InputString[i]){
+                    case '\n':
+                        // A newline closes an address:value pair. An empty value string throws
+                        // here and stops the whole extract.
+                        tempDat = Convert.ToInt32(tempStr);
+                        if (tempStr.Length > 0) tempStr = tempStr.Remove(0);
+
+                        UpdatePCParam(tempAdd,tempDat);
+
+                        InitParamCount++;
+                        try{
+                            this.Show(); 
+                            if (InitParamFormHandle.InvokeRequired)
+                                InitParamFormHandle.Invoke(new MethodInvoker(delegate {
+                                    // The progress bar assumes about 40 parameters. A higher count
+                                    // gives more than 100 percent.
+                                    InitParamFormHandle.UpdateBar((int)Math.Round(100.0F * InitParamCount / 40.0F)); }));
+                            else
+                                InitParamFormHandle.UpdateBar((int)Math.Round(100.0F * InitParamCount / 40.0F));
+                                // This call is outside the if/else and always runs, whatever the
+                                // indentation suggests.
+                                InitParamFormHandle.Update();
+                            System.Threading.Thread.Sleep(5);
+                        }
+                        catch (Exception){
+                        }
+
+                        break;
+                    case '^':
+                        InitParamFormHandle.Update();
+                        break;
+                    case ':':
+                        tempAdd=Convert.ToInt32(tempStr);
+                        if (tempStr.Length > 0) tempStr = tempStr.Remove(0);
+                        break;
+                    default:
+                        tempStr=tempStr + InputString[i].ToString();
+                        break;
+                }
+            }
+        }
+        /// <summary>
+        /// Add indexes MFParamList directly, so it must be inside the list bounds. Dat is cut to 16
+        /// bits.
+        /// </summary>
+        private void UpdatePCParam(int Add, int Dat){
+            MFParamList[Add].dat=(UInt16)Dat;
+            MFParamList[Add].stat=1;
+
+            if (MFInitStatus == 4){
+                // Init is complete only after at least one address has arrived from each of the
+                // five ranges, with all limits exclusive. For example, 110 and 121 count for no
+                // range.
+                if (Add > 0 && Add < 110) InitCheck[0] = 1;
+                else if (Add > 121 && Add < 140) InitCheck[1] = 1;
+                else if (Add > 141 && Add < 150) InitCheck[2] = 1;
+                else if (Add > 151 && Add < 160) InitCheck[3] = 1;
+                else if (Add > 240 && Add < 270) InitCheck[4] = 1;
+
+                // The sum is above 4 only when all five flags are set.
+                if (InitCheck.Sum() > 4)
+                {
+                    MFInitStatus = 10;
+                    MFInitDelayCount = 0;
+                    
+                    try{
+                        InitParamFormHandle.Update();
+                        if (InitParamFormHandle.InvokeRequired)
+                            InitParamFormHandle.Invoke(new MethodInvoker(delegate { InitParamFormHandle.Close(); }));
+                        else 
+                            InitParamFormHandle.Close();
+                    }
+                    catch (Exception){
+                    }
+                }
+            }
+
+            switch(Add){
+                case 102:
+                    MFParamList[102].dat=(UInt16)Dat;
+                    MFParamList[102].stat=1;
+                    break;
+                case 109:
+                    MFDamping=Dat;
+                    break;
+                case 108:
+                    break;
+                case 115:
+                    MFLowDampPersist=Dat;
+                    break;
+                case 116://high cutoff persist limit
+                    MFHighDampPersist=Dat;
+                    break;
+                case 125://application type
+
+                    MFAppType=Dat;
+                    break;      
+                case 141:
+                    MFMaxSpeedAllowed=Dat;
+                    break;
+                case 240://Serial # most significant byte
+                    MFSerialHigh=Dat;
+                    break;
+                case 241://Serial# least significant byte
+                    MFSerialLow=Dat;
+                    break;
+                case 261:
+                    MFFirmwareVersion = Dat.ToString("d");
+                    break;
+                case 262:
+                    MFHardwareVersion = Dat.ToString("d");
+                    break;
+
+                case 280:
+                    MFAccessLevel=Dat;
+
+                    if (MFAccessLevel != AccessLevelCombo.SelectedIndex){
+                        // If the device level is higher than the combo can show, the combo is held
+                        // at its last entry.
+                        if (MFAccessLevel <= AccessLevelCombo.Items.Count - 1){
+                            AccessLevelCombo.SelectedIndex = MFAccessLevel;
+                        }
+                        else{
+                            AccessLevelCombo.SelectedIndex = AccessLevelCombo.Items.Count - 1;
+                        }
+                    }
+                    if ((MFAccessLevel > 0 && AccessLevelCombo.SelectedIndex > 0) || (MFAccessLevel == 0 && AccessLevelCombo.SelectedIndex == 0))
+                        AccessLevelCombo.BackColor = Color.LightGreen;
+
+                    // Levels 1 and up enable the same items, and only level 0 disables them.
+                    if(MFAccessLevel>=2){
+                        runBootloaderControlToolStripMenuItem.Enabled = true;
+                        toolStripMenuItem1.Enabled = true;
+                    }
+                    else if (MFAccessLevel >= 1){
+                        runBootloaderControlToolStripMenuItem.Enabled = true;
+                        toolStripMenuItem1.Enabled = true;
+                    }
+                    else
+                    {
+                        runBootloaderControlToolStripMenuItem.Enabled = false;
+                        toolStripMenuItem1.Enabled = false;
+                    }
+                    break;
+                default:
+                    break;
+            }//switch(Add)
+        }
+
+        private void ProcessFlowOnly(string TraceString)
+        {
+            try
+            {
+                MFFlowParser(ref TraceString);
+            }
+            catch (Exception)
+            {
+            }
+
+            // display flow
+            MFFlowVel = myFlow;
+            if (MFFlowVel > 2.0)
+                FlowTextMain.Text = MFFlowVel.ToString("F1");
+            else
+                FlowTextMain.Text = MFFlowVel.ToString("F2");
+
+            FlowTextMain.Text = FlowTextMain.Text + " m/s";
+
+            FlowTextAux.Text = FlowTextMain.Text;
+
+            // display signal streength
+            if (SigStrength < 0.0)
+                SigStrength = 0.0F;
+            else if (SigStrength > 1.0)
+                SigStrength = 0.99F;
+
+            // A zero value shows the bar at 1, not empty.
+            if (SigStrength > 0.0)
+                SigStrengthBar.Value = (int)Math.Round(99 * SigStrength);
+            else
+                SigStrengthBar.Value = 1;
+
+            SignalStrengthValue.Text = Math.Round(99 * SigStrength).ToString("F0") + " %";
+
+            // display confidence
+            if (Confidence < 0.0)
+                Confidence = 0.0F;
+            else if (Confidence > 1.0)
+                Confidence = 1.0F;
+
+            if (Confidence > 0.0)
+                ConfidenceBar.Value = (int)Math.Round((100 * Confidence));
+            else
+                ConfidenceBar.Value = 1;
+
+            ConfidenceValue.Text = Math.Round((100 * Confidence)).ToString("F0") + " %";
+
+            // update speedometer
+            if (!SpeedoWorker.IsBusy)
+                SpeedoWorker.RunWorkerAsync();
+        }
+
+        private void ProcessTrace(string TraceString)
+        {
+            int i;
+            int DataLen = 0;
+
+            try
+            {
+                if (MFReplayerStatus == 0) MFDataParser(ref TraceString, ref TraceNum, ref DataLen);
+                else if (MFReplayerStatus == 2) MFReplayParser(ref TraceString, ref TraceNum, ref DataLen);
+
+            }
+            catch (Exception)
+            {
+                // If parsing fails, the trace is replaced with a flat line at 10 and the marker
+                // and band are reset. The plot is still redrawn, just with neutral data.
+                for (i = 0; i < TraceNum.Length; ++i)
+                {
+                    TraceNum[i] = 10.0F;
+                }
+                DelIndex = 0;
+                AvgDopBand = 0.0F;
+            }
+
+            if (MFReplayerStatus == 0)
+            {
+                for (i = 0; i < DataLen; ++i)
+                {//get approximate 2048 point values
+                    InterpTraceNum[2 * i] = TraceNum[i];
+                    // Linear midpoint between neighbouring samples doubles the point count:
+                    // samples 4 and 6 give 4, 5, 6. TraceNum must hold at least DataLen+1 entries,
+                    // because the last pass reads TraceNum[DataLen].
+                    InterpTraceNum[2 * i + 1] = (TraceNum[i] + TraceNum[i + 1]) / 2.0F;
+                }
+                // From here DataLen counts interpolated points, so the recorder further down
+                // writes the doubled set, not the raw samples.
+                DataLen *= 2;
+            }
+            else if (MFReplayerStatus == 2)
+            {//get approximate 2048 point values
+                for (i = 0; i < DataLen; ++i) InterpTraceNum[i] = TraceNum[i];
+            }
+
+            if (TraceString.Length > 100)
+            {//if data available in response
+                if (TraceStatus == 0)
+                {
+                    TraceStatus = 1;
+                }
+
+                MyLine1.Clear();
+
+                // The loop runs to 2*DataLen, and DataLen may already be doubled, so
+                // InterpTraceNum must be sized for that count. The +120 offset lifts the trace
+                // onto the plot scale.
+                for (i = 0; i < 2 * DataLen; ++i) MyPoints1.Add(i, 100 + InterpTraceNum[i] + 20);
+
+                MyLine2.Clear();
+                MyLine6.Clear();
+                // DelIndex marks the point on the trace. The flow parser only accepts 0 to 1023,
+                // and the catch path resets it to 0, so it always indexes a value that exists.
+                MyPoints2.Add((float)DelIndex, 100 + InterpTraceNum[DelIndex] + 20);
+                // Marker 6 is placed at x=3 but takes its height from sample index 2.
+                MyPoints6.Add((float)(3), 100 + InterpTraceNum[2] + 20);
+
+                TraceGraph.Invalidate();
+
+            }
+
+            // display flow
+            MFFlowVel = myFlow;
+            if (MFFlowVel > 2.0)
+                FlowTextMain.Text = MFFlowVel.ToString("F1");
+            else
+                FlowTextMain.Text = MFFlowVel.ToString("F2");
+
+            FlowTextMain.Text = FlowTextMain.Text + " m/s";
+
+            FlowTextAux.Text = FlowTextMain.Text;
+            
+            // display signal streength
+            if (SigStrength < 0.0)
+                SigStrength = 0.0F;
+            else if (SigStrength > 1.0)
+                SigStrength = 0.99F;
+
+            if (SigStrength > 0.0)
+                SigStrengthBar.Value = (int)Math.Round(99 * SigStrength);
+            else
+                SigStrengthBar.Value = 1;
+
+            SignalStrengthValue.Text = Math.Round(99 * SigStrength).ToString("F0") + " %";
+
+            // display confidence
+            if (Confidence < 0.0)
+                Confidence = 0.0F;
+            else if (Confidence > 1.0)
+                Confidence = 1.0F;
+
+            if (Confidence > 0.0)
+                ConfidenceBar.Value = (int)Math.Round((100 * Confidence));
+            else
+                ConfidenceBar.Value = 1;
+
+            ConfidenceValue.Text = Math.Round((100 * Confidence)).ToString("F0") + " %";
+
+            // update speedometer
+            if (!SpeedoWorker.IsBusy)
+                SpeedoWorker.RunWorkerAsync();
+            //============================================
+            //START DATA RECORDER CODE
+            //============================================
+            if(MFRecordOn && MFReplayerStatus==0)
+            {
+                RecordTraceString = "";
+
+                for (i = 0; i < DataLen; ++i)
+                {
+                    // Each point is stored as two digits of -value-30, rounded. A point of -75.4
+                    // gives 45.4, stored as "45". Values whose result is 100 or more, or negative,
+                    // change the width of the field.
+                    RecordTraceString = RecordTraceString.Insert(RecordTraceString.Length, Math.Round((-InterpTraceNum[i] - 30.0), 0).ToString("00"));
+                }
+                RecordTraceString += ",";
+
+                RecordTraceString = RecordTraceString.Insert(RecordTraceString.Length,MFTraceDatString);
+
+                MFFileTimeSpan = DateTime.Now.Subtract(MFRecCurFileTime);                
+
+                // A new file starts when the current one is older than MFFileDuration seconds, or
+                // when no name has been set yet. The name carries day-month-year-hour-minute, so
+                // two files started in the same minute share one name and are appended together.
+                if(MFFileTimeSpan.TotalSeconds > MFFileDuration || RecorderFileName.Length<1) { 
+                    MFRecCurFileTime = DateTime.Now;//new time
+                    RecorderFileName = MFRecordFolder + "\\" + my_language.UserMsgListMsg[15]
+                        + "-" + MFSiteID + "-" + MFRecCurFileTime.Day.ToString("D2") + "-" + MFRecCurFileTime.Month.ToString("D2") + "-" + MFRecCurFileTime.Year.ToString("D2")
+                        + "-" + MFRecCurFileTime.Hour.ToString("D2") + "-" + MFRecCurFileTime.Minute.ToString("D2") + ".mlg";
+                }
+
+                try{
+                    //Get time string
+
+                    string tt="";
+
+                    tt = tt.Insert(tt.Length,MFSiteID + "<");
+
+                    //current time
+                    tt = tt.Insert(tt.Length,DateTime.Now.Year.ToString("0000") 
+                        + DateTime.Now.Month.ToString("00") + DateTime.Now.Day.ToString("00")
+                        + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00")
+                        + DateTime.Now.Second.ToString("00") + "=");
+
+                    // The file is opened in append mode and reopened for every trace line, so a
+                    // crash can lose at most the current line.
+                    using (StreamWriter outputFile = new StreamWriter(RecorderFileName, true)){
+                        outputFile.WriteLine(RecordTraceString + tt);
+                        outputFile.Close();
+                        outputFile.Dispose();
+                    }
+                }//end try
+                catch (Exception){
+                    // If any write fails, recording stops and the button is reset, so the error
+                    // box is not raised again on every following trace.
+                    MFRecordOn = false;
+                    LeaveTabWarnCount = 0;
+                    MessageBox.Show(my_language.UserMsgListMsg[22]);
+                    RecordButton.FlatAppearance.BorderColor = System.Drawing.Color.Black;
+                    RecordButton.BackColor = System.Drawing.Color.LightGray;
+                    // The file time is pushed far into the past so the elapsed-time check forces a
+                    // new file name when recording is turned on again.
+                    MFRecCurFileTime = new System.DateTime(1900, 8, 1, 0, 0, 0);
+                }
+            }//end recorder on
+            //============================================
+            //END DATA RECORDER CODE
+            //============================================
+        }
+        private void MFFlowParser(ref string InputString) { 
+            //different message type, relay on the ASCI symbols as indicators
+            int i;
+            int tempInt;
+            float tempFloat;
+            string myString="";
+
+            for (i = 0; i < InputString.Length; ++i)
+            {
+                switch (InputString[i])
+                {
+                    case '^':
+                        try
+                        {
+                            // The index may arrive as a decimal. Convert.ToInt32 rounds it to the
+                            // nearest value, with halves going to even.
+                            tempInt = Convert.ToInt32(Convert.ToSingle(myString, CultureInfo.InvariantCulture));
+                            if (tempInt >= 0 && tempInt < 1024) DelIndex = tempInt;
+                        }
+                        catch (Exception)
+                        {
+                        }
+                        
+                        if (myString.Length>0) myString = myString.Remove(0);
+                        break;
+                    case '*':
+                        try
+                        {
+                            tempFloat = Convert.ToSingle(myString, CultureInfo.InvariantCulture);
+                                if (tempFloat >= 0 && tempFloat < 10000) AvgDopBand = tempFloat;
+                        }
+                        catch (Exception)
+                        {
+                        }
+                        if (myString.Length > 0) myString = myString.Remove(0);
+                        break;
+                    case '~':
+                        try
+                        {
+                            tempFloat = Convert.ToSingle(myString, CultureInfo.InvariantCulture);
+                            // Flow has no range check, so any number that parses is shown.
+                            myFlow = tempFloat;
+                        }
+                        catch (Exception)
+                        {
+                        }
+                        if (myString.Length > 0) myString = myString.Remove(0);
+                        break;
+                    case '@':
+                        try
+                        {
+                            tempFloat = Convert.ToSingle(myString, CultureInfo.InvariantCulture);
+                            if (tempFloat >= 0 && tempFloat<1.01) SigStrength = tempFloat;
+                        }
+                        catch (Exception)
+                        {
+                        }
+                        if (myString.Length > 0) myString = myString.Remove(0);
+                        break;
+                    case '#':
+                        try
+                        {
+                            tempFloat = Convert.ToSingle(myString, CultureInfo.InvariantCulture);
+                            if (tempFloat >= 0 && tempFloat < 1.01) Confidence = tempFloat;
+                        }
+                        catch (Exception)
+                        {
+                        }
+                        if (myString.Length > 0) myString = myString.Remove(0);
+                        break;
+
+                    default:
+                        // Characters after the last marker are kept but never used.
+                        myString = myString + InputString[i].ToString();
+                        break;
+                }//end switch
+            }//end for
+        }//end function MFFlowParser
+    }//end Form
+}//end namespace
