@@ -1,21 +1,24 @@
 using System;
 using System.Windows.Forms;
 using System.IO.Ports;
+using System.Data;
+using System.Drawing;
 
 namespace WindowsFormsApplication1
 {
     public partial class Form_Comport : Form
     {
         SerialPort local_port;
-        string new_port_Nmane = "";
+        public string new_port_Name = "";
         /// <summary>
         /// The port object is shared with the caller. A successful Select leaves it closed under
         /// the new name.
         /// </summary>
-        public Form_Comport(SerialPort comport)
+        public Form_Comport(SerialPort comport, DataSet parameter_dataset, Icon icon)
         {
             this.local_port = comport;
             InitializeComponent();
+            this.Icon = icon;
         }
 
         private void Comport_Load(object sender, EventArgs e)
@@ -53,7 +56,7 @@ namespace WindowsFormsApplication1
                 {
                     comboBox1.SelectedItem = index;
                     // Setting SelectedIndex raises comboBox1_SelectedIndexChanged, which fills
-                    // new_port_Nmane. If the current port is not listed, pos stays 0 and the first
+                    // new_port_Name. If the current port is not listed, pos stays 0 and the first
                     // port is chosen.
                     comboBox1.SelectedIndex = pos;
                 }
@@ -70,7 +73,7 @@ namespace WindowsFormsApplication1
             {
                 // SerialPort refuses a PortName change while open, so the port is closed first.
                 local_port.Close();
-                local_port.PortName = new_port_Nmane;
+                local_port.PortName = new_port_Name;
                 local_port.Open();
                 // Opening is only a test; the port is closed again straight away.
                 if (local_port.IsOpen)
@@ -86,7 +89,7 @@ namespace WindowsFormsApplication1
                 try
                 {
                     local_port.Close();
-                    local_port.PortName = new_port_Nmane;
+                    local_port.PortName = new_port_Name;
                     local_port.BaudRate = 64;
                     local_port.Open();
                     if (local_port.IsOpen)
@@ -112,7 +115,7 @@ namespace WindowsFormsApplication1
             link = comboBox1.SelectedItem.ToString();
             if (link != "")
             {
-                new_port_Nmane = link;
+                new_port_Name = link;
             }
         }
 

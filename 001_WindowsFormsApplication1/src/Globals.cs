@@ -7,7 +7,7 @@ namespace WindowsFormsApplication1
     /// Settings shared by all forms. load_data and load_save_settings_and_parameters overwrite the
     /// defaults below from the XML files.
     /// </summary>
-    class Globals
+    partial class Globals
     {
         public Globals()
         {
@@ -32,38 +32,14 @@ namespace WindowsFormsApplication1
         static public bool debug = false;
 
 
-        static public string ini_file_version = "";
-        static public string port_name = "";
-        /// <summary>
-        /// Sizes match the bytes parsed from Device_Type (2), Manufacterers_ID0/1 (2) and Device_ID
-        /// (3).
-        /// </summary>
-        static public byte[] Device_type = new byte[2];
-        static public byte[] Manufacters_ID = new byte[2];
-        static public byte[] Device_id = new byte[3];
         static public int Device_id_lng = 0;
-        static public byte Device_polling_address = 0;
-        static public short distributor = 0;
-        static public int date_format = 0;
-        static public string load_parameter_file_path = "";
         static public string load_parameter_file_name = "";
         static public int firmware_version = 0;
-        static public string language = "English";
         static public string load_trace_file_path = "";
         static public string load_trace_file_name = "";
         static public string Record_playback_path = "";
         static public string Record_playback_file_name = "";
         static public string Ref_file_name = "";
-        static public string Form_icon_name = "dBi Hart PC.ico";
-        static public string Taskbar_icon_name = "dBi Hart PC.ico";
-        static public string Logon_icon_name = "dBi Hart PC.ico";
-        static public string Logon_company_name = "ZENTRIX";
-        static public string Product_name = "ZENTRIX Re_programmer";
-        static public string Form_logon_name = "";
-        static public string Logon_version_text = "";
-        static public string Logon_passcode_text = "";
-        static public string Logon_warning_text = "";
-        static public string Logon_picture_file_name = "";
         static public int start_delay = 1;
 
 

@@ -5,15 +5,14 @@ using System.Xml;
 using System.Windows.Forms;
 namespace WindowsFormsApplication1
 {
-    class load_save_settings_and_parameters
+    partial class load_save_settings_and_parameters
     {
-        private string app_data_path = "";
         /// <summary>
         /// Loads the dBi PC.xml settings into Globals. Returns "File not found" when neither the
         /// AppData nor the installation copy exists; otherwise returns an empty string, also after
         /// an error.
         /// </summary>
-        public string load_data_settings(bool get_install_ini_file = false)
+        public string load_pc_data_settings(bool get_install_ini_file = false)
         {
             /*
              * get_install_ini_file  = true   use the dbi pc ini file in the intallation directory. if false file is loaded from app data
@@ -76,7 +75,7 @@ namespace WindowsFormsApplication1
                                     case "Manufacterers_ID0": Globals.Manufacters_ID[0] = Convert.ToByte(Input.Value); break;
                                     case "Manufacterers_ID1": Globals.Manufacters_ID[1] = Convert.ToByte(Input.Value); break;
                                     case "Poll_address": Globals.Device_polling_address = Convert.ToByte(Input.Value); break;
-                                    case "Distributor": Globals.distributor = Convert.ToInt16(Input.Value); break;
+                                    case "Distributor": Globals.distributor = Input.Value; break;
                                     // Parsed as a 16-bit value and widened to int, so the range is
                                     // -32768 to 32767.
                                     case "Date_format": Globals.date_format = Convert.ToInt16(Input.Value); break;

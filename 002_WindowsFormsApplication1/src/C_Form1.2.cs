@@ -469,7 +469,7 @@ namespace WindowsFormsApplication1
                     }
                     else if (offset == 8)
                     {  //measurement units.
-                        s_device_units = units_string_from_int((int)value[offset]);
+                        i_device_units = (int)value[offset];
                         if (single_command_send) textBox4.Text = value[offset].ToString();
                         s_device_units = units_string_from_int(i_device_units);
                         float my_r = measurement_from_units(f_transducer_data_range, i_device_units);
@@ -1146,6 +1146,8 @@ namespace WindowsFormsApplication1
                 ResumemA_button.Enabled = false;
 
                 timer1_state = timer1_mode.timer1_send_address;
+                // A silent address must time out for the scan to move on.
+                my_communications.CheckElapse = true;
 
                 timer1.Enabled = true;
                 MFInitStatus = 1;
@@ -1408,7 +1410,7 @@ namespace WindowsFormsApplication1
 
             // The data folder sits at the root of the system drive, and its name comes from
             // message list entry 14.
-            MFFolder = Path.GetPathRoot(System.Environment.SystemDirectory) + my_language.UserMsgListMsg[14];
+            MFFolder = Path.GetPathRoot(System.Environment.SystemDirectory + Path.DirectorySeparatorChar) + my_language.UserMsgListMsg[14];
 
             if (!(Directory.Exists(MFFolder))) // Create the MicroFlo-I data folder if it doesn't exist
             {
@@ -1454,6 +1456,7 @@ namespace WindowsFormsApplication1
             else
             {
                 // On first run the file is created with MFFolder as its only line.
+                MFWorkFolder = MFFolder;
                 using (StreamWriter writer = new StreamWriter(DefaultFile, false))
                 {
 

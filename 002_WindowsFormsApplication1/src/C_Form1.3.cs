@@ -135,7 +135,7 @@ namespace WindowsFormsApplication1
                                 number = System.Convert.ToSingle(mystring, CultureInfo.InvariantCulture);
                                 // Flow has no range check, so any parsable number is stored,
                                 // including negative numbers.
-                                C_Form1.myFlow = number;
+                                myFlow = number;
                             }
                             catch (Exception)
                             {
@@ -148,7 +148,7 @@ namespace WindowsFormsApplication1
                                 number = System.Convert.ToSingle(mystring, CultureInfo.InvariantCulture);
                                 // The 1.01 bound admits 1.0 despite float rounding. Anything else
                                 // leaves the old value.
-                                if ((number >= 0) && (number < 1.01)) C_Form1.SigStrength = number;
+                                if ((number >= 0) && (number < 1.01)) SigStrength = number;
                             }
                             catch (Exception)
                             {
@@ -159,7 +159,7 @@ namespace WindowsFormsApplication1
                             try
                             {
                                 number = System.Convert.ToSingle(mystring, CultureInfo.InvariantCulture);
-                                if ((number >= 0) && (number < 1.01)) C_Form1.Confidence = number;
+                                if ((number >= 0) && (number < 1.01)) Confidence = number;
                             }
                             catch (Exception)
                             {
@@ -253,7 +253,7 @@ namespace WindowsFormsApplication1
                             try
                             {
                                 number = System.Convert.ToSingle(mystring, CultureInfo.InvariantCulture);
-                                C_Form1.myFlow = number;
+                                myFlow = number;
                             }
                             catch (Exception)
                             {
@@ -264,7 +264,7 @@ namespace WindowsFormsApplication1
                             try
                             {
                                 number = System.Convert.ToSingle(mystring, CultureInfo.InvariantCulture);
-                                if ((number >= 0) && (number < 1.01)) C_Form1.SigStrength = number;
+                                if ((number >= 0) && (number < 1.01)) SigStrength = number;
                             }
                             catch (Exception)
                             {
@@ -275,7 +275,7 @@ namespace WindowsFormsApplication1
                             try
                             {
                                 number = System.Convert.ToSingle(mystring, CultureInfo.InvariantCulture);
-                                if ((number >= 0) && (number < 1.01)) C_Form1.Confidence = number;
+                                if ((number >= 0) && (number < 1.01)) Confidence = number;
                             }
                             catch (Exception)
                             {

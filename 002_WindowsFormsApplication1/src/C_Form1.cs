@@ -1,14 +1,451 @@
 using System;
+using System.ComponentModel;
+using System.Data;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
+using ZedGraph;
 
 namespace WindowsFormsApplication1
 {
     public partial class C_Form1 : Form
     {
+        /// <summary>
+        /// Every state timer1_Tick runs. The connect sequence and done come before
+        /// timer1_send_finished and the connected states after it, so logon is queued only once
+        /// connected.
+        /// </summary>
+        public enum timer1_mode
+        {
+            timer1_send_address,
+            timer1_wait_reply,
+            timer1_get_next_address,
+            timer1_get_basic_parameters,
+            timer1_get_password_status,
+            timer1_get_password_status_wait,
+            timer1_get_temp,
+            timer1_get_temp_ok,
+            timer1_done,
+            timer1_send_finished,
+            timer1_idle,
+            timer1_get_ma,
+            timer1_get_ma_ok,
+            timer1_send_command,
+            timer1_send_command_wait,
+            timer1_send_command_noreply,
+            timer1_logon
+        }
+
+        /// <summary>
+        /// One MF parameter as the parameter file and the device give it; desc holds its units.
+        /// </summary>
+        private struct MFParam
+        {
+            public int inuse;
+            public UInt16 dat;
+            public int stat;
+            public string desc;
+        }
+
+        private const byte MFCommandNumber = Decode_hart_command.MFCommandNumber;
+        private const byte MFModeCommandNumber = Decode_hart_command.MFModeCommandNumber;
+
+        private Communications my_communications;
+        private language my_language;
+        private DataSet parameter_dataset = new DataSet();
+        private byte[] command_data = new byte[255];
+        private byte send_hart_command_number = 0;
+        private int send_hart_command_len = 0;
+        private string send_hart_command_long = "";
+        private timer1_mode timer1_state = timer1_mode.timer1_send_address;
+        private int retry_send = 0;
+        private int HartRqPending = 0;
+        private bool single_command_send = false;
+        private int dispReply = 0;
+        private int currentParamAdd = -1;
+        private int currentManualParamAdd = -1;
+
+        // MFComMode: 0 run, 50 service, 100 bootloader. MFInitStatus runs 0, 1 (scan), 2, 3, 4
+        // (reading the MF parameters) and 10 (done).
+        private int MFComMode = 0;
+        private int MFInitStatus = 0;
+        private int MFInitDelayCount = 0;
+        private int[] InitCheck = new int[5];
+        private int InitParamCount = 0;
+        private int DisconnectClicked = 0;
+
+        private string FromMFString = "";
+        private int ProcessInitParamFlag = 0;
+        private int ProcessParamReplyFlag = 0;
+        private int ProcessTraceFlag = 0;
+        private string SaveParamString = "";
+        private string ParamReplyString = "";
+        private string TraceString = "";
+        private bool ParamQueryClicked = false;
+        private bool ParamSendClicked = false;
+        private string MyParamQueryString = "";
+        private string MyParamSendString = "";
+        private bool TraceTabActive = false;
+        private bool FlowTabActive = false;
+        private int GetMFTraceCount = 0;
+        private int GetMFFlowCount = 0;
+
+        private MFParam[] MFParamList = new MFParam[1000];
+        private int MFAccessLevel = 0;
+        private int MFDamping = 0;
+        private int MFLowDampPersist = 0;
+        private int MFHighDampPersist = 0;
+        private int MFAppType = 0;
+        private int MFMaxSpeedAllowed = 0;
+        private int MFSerialHigh = 0;
+        private int MFSerialLow = 0;
+        private string MFFirmwareVersion = "";
+        private string MFHardwareVersion = "";
+
+        public static int DelIndex = 0;
+        public static float AvgDopBand = 0;
+        public static float myFlow = 0;
+        public static float SigStrength = 0;
+        public static float Confidence = 0;
+        private float MFFlowVel = 0;
+        // The gauge image reads 0 to 6 m/s.
+        private double MFFlowScaleMax = 6.0;
+        private float[] TraceNum = new float[1024];
+        private float[] InterpTraceNum = new float[1024];
+        private int TraceStatus = 0;
+
+        private bool MFRecordOn = false;
+        private string RecordTraceString = "";
+        private string MFTraceDatString = "";
+        private string RecorderFileName = "";
+        private DateTime MFRecCurFileTime;
+        private TimeSpan MFFileTimeSpan;
+        // Seconds before the recorder starts a new file.
+        private int MFFileDuration = 3600;
+        private int LeaveTabWarnCount = 0;
+
+        // MFReplayerStatus: 0 stopped, 1 paused, 2 playing.
+        private int MFReplayerStatus = 0;
+        private string[] MFReplayerChosenFiles;
+        private int MFReplayerCurFilesIndex = 0;
+        private string MFReplayerCurFile = "";
+        private string[] MFReplayerCurFileRec;
+        private int MFReplayerCurRecIndex = 0;
+        private string MFReplayerCurLine = "";
+        private string MFReplayerDate = "";
+        private string MFReplayerTime = "";
+
+        private string MFFolder = "";
+        private string MFWorkFolder = "";
+        private string MFRecordFolder = "";
+        private string MFSiteID = "";
+
+        private GraphPane MyGraph;
+        private LineItem MyLine1;
+        private LineItem MyLine2;
+        private LineItem MyLine6;
+        private PointPairList MyPoints1 = new PointPairList();
+        private PointPairList MyPoints2 = new PointPairList();
+        private PointPairList MyPoints6 = new PointPairList();
+
+        private NamedPipeServer PServer1;
+        private NamedPipeServer PServer2;
+        private InitParamForm InitParamFormHandle;
+
+        private int i_transducer_type = 0;
+        private int i_device_units = 0;
+        private string s_device_units = "";
+        private string s_volume_units = "";
+        private float f_transducer_data_range = 0;
+
+        public C_Form1()
+        {
+            InitializeComponent();
+
+            load_save_settings_and_parameters settings = new load_save_settings_and_parameters();
+            settings.load_data_settings();
+            settings.load_parameter_file(parameter_dataset);
+            settings.load_language_file();
+            language.parameter_dataset = parameter_dataset;
+
+            my_language = new language();
+            for (int i = 0; i < my_language.UserMsgListName.Length; i++)
+                my_language.UserMsgListName[i] = "UserMsg" + i;
+            my_language.LoadUserMsgLanguage();
+
+            my_communications = new Communications();
+            my_communications.set_com_port(Globals.port_name);
+
+            set_laguage();
+            my_language.update_control_string_to_language(this);
+            my_language.update_menus_by_language(menuStrip1);
+            poulate_combo_box();
+
+            foreach (DataRow row in parameter_dataset.Tables["Parameters"].Rows)
+            {
+                int n = (int)row["offset"];
+                MFParamList[n].inuse = 1;
+                MFParamList[n].desc = row["Units"].ToString();
+            }
+
+            InitParamFormHandle = new InitParamForm();
+            // PServer1 receives the bootloader program's requests, PServer2 sends it the replies.
+            PServer1 = new NamedPipeServer("BootloaderToDevice");
+            PServer2 = new NamedPipeServer("DeviceToBootloader");
+        }
+
+        /// <summary>
+        /// Plain text of the MF side goes out with the MF command on the next tick, and
+        /// timer1_send_command_wait takes the reply.
+        /// </summary>
+        private void MFSendCommand(string command)
+        {
+            HartRqPending = 1;
+            send_hart_command_len = Encoding.ASCII.GetBytes(command, 0, command.Length, command_data, 0);
+            send_hart_command_number = MFCommandNumber;
+            timer1_state = timer1_mode.timer1_send_command;
+        }
+
+        /// <summary>
+        /// The mode command goes out at once with data {1, 0, mode}; no reply is awaited.
+        /// </summary>
+        private void SetMFMode(byte mode)
+        {
+            byte[] mode_data = { 1, 0, mode };
+            my_communications.create_string_from_command(MFModeCommandNumber, mode_data, mode_data.Length, send_hart_command_long);
+        }
+
+        private void SetMFService()
+        {
+            SetMFMode(2);
+            MFComMode = 50;
+        }
+
+        private void SetMFRun()
+        {
+            SetMFMode(0);
+            MFComMode = 0;
+        }
+
+        private void GetMFTrace()
+        {
+            MFSendCommand("/O");
+        }
+
+        private void GetMFFlow()
+        {
+            MFSendCommand("/o");
+        }
+
+        private void MsgParamBox(string text)
+        {
+            ManualParamBox.AppendText(text);
+        }
+
+        private void poulate_combo_box()
+        {
+            comboBox1.Items.Clear();
+            if (Globals.logon_level >= 2)
+                comboBox1.Items.AddRange(Globals.parameter_list_logon_2);
+            else
+                comboBox1.Items.AddRange(Globals.parameter_list_logon_1);
+        }
+
+        private void SetupGraph(ZedGraphControl zgc)
+        {
+            MyGraph = zgc.GraphPane;
+            MyGraph.Title.Text = "";
+            MyGraph.XAxis.Title.Text = "Sample";
+            MyGraph.YAxis.Title.Text = "dB";
+            // ProcessTrace plots up to 256 points at 120 plus the trace level.
+            MyGraph.XAxis.Scale.Min = 0;
+            MyGraph.XAxis.Scale.Max = 256;
+            MyGraph.YAxis.Scale.Min = -10;
+            MyGraph.YAxis.Scale.Max = 60;
+            MyLine1 = MyGraph.AddCurve("", MyPoints1, Color.Blue, SymbolType.None);
+            MyLine2 = MyGraph.AddCurve("", MyPoints2, Color.Red, SymbolType.Diamond);
+            MyLine2.Line.IsVisible = false;
+            MyLine2.Symbol.Fill = new Fill(Color.Red);
+            MyLine6 = MyGraph.AddCurve("", MyPoints6, Color.Green, SymbolType.Triangle);
+            MyLine6.Line.IsVisible = false;
+            MyLine6.Symbol.Fill = new Fill(Color.Green);
+            zgc.AxisChange();
+        }
+
+        /// <summary>
+        /// Runs on SpeedoWorker's thread: steps the needle from its angle to the final one,
+        /// drawing the gauge and the turned needle into FlowSpeedo.buff at each step.
+        /// </summary>
+        private void Animate(double StartAngle, double FinalAngle, BackgroundWorker worker, DoWorkEventArgs e)
+        {
+            const int steps = 10;
+            for (int step = 1; step <= steps; step++)
+            {
+                FlowSpeedo.CurrentAngle = StartAngle + (FinalAngle - StartAngle) * step / steps;
+                FlowSpeedo.surface.FillRectangle(Brushes.Snow, FlowSpeedo.DrawingRectangle);
+                FlowSpeedo.surface.DrawImageUnscaled(FlowSpeedo.img1, new Point(10, 10));
+                // The needle image points up and turns about its lower end at the gauge centre.
+                GraphicsState state = FlowSpeedo.surface.Save();
+                FlowSpeedo.surface.TranslateTransform(10 + FlowSpeedo.img1.Width / 2, 10 + FlowSpeedo.img1.Height / 2);
+                FlowSpeedo.surface.RotateTransform((float)FlowSpeedo.CurrentAngle);
+                FlowSpeedo.surface.DrawImage(FlowSpeedo.hand, -FlowSpeedo.hand.Width / 2, -FlowSpeedo.hand.Height);
+                FlowSpeedo.surface.Restore(state);
+                FlowSpeedo.buff.Render();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// Runs on PServer1's thread: the bootloader program's bytes go to the device with the MF
+        /// command, and timer1_send_command_wait hands the reply back through PServer2.
+        /// </summary>
+        private void OnReceivedPipe(byte[] data, int length)
+        {
+            Array.Copy(data, command_data, length);
+            send_hart_command_len = length;
+            send_hart_command_number = MFCommandNumber;
+            timer1_state = timer1_mode.timer1_send_command;
+        }
+
+        private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            TraceTabActive = tabControl1.SelectedTab == C_tabPage_trace;
+            FlowTabActive = tabControl1.SelectedTab == C_tabPage_connection;
+        }
+
+        private void setServiceModeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SetMFService();
+        }
+
+        private void setRunModeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SetMFRun();
+        }
+
+        private void ManualGetButton_Click(object sender, EventArgs e)
+        {
+            int address;
+            if (!int.TryParse(ParamAddressBox.Text, out address))
+            {
+                MessageBox.Show(my_language.UserMsgListMsg[0]);
+                return;
+            }
+            currentManualParamAdd = address;
+            MyParamQueryString = "/P" + address;
+            ParamQueryClicked = true;
+        }
+
+        private void ManualSetButton_Click(object sender, EventArgs e)
+        {
+            int address;
+            int value;
+            if (!int.TryParse(ParamAddressBox.Text, out address) || !int.TryParse(ParamValueBox.Text, out value))
+            {
+                MessageBox.Show(my_language.UserMsgListMsg[0]);
+                return;
+            }
+            currentManualParamAdd = address;
+            MyParamSendString = "/P" + address + ":" + value;
+            ParamSendClicked = true;
+        }
+
+        private void DefaultButton_Click(object sender, EventArgs e)
+        {
+            int address;
+            if (!int.TryParse(ParamAddressBox.Text, out address))
+            {
+                MessageBox.Show(my_language.UserMsgListMsg[0]);
+                return;
+            }
+            foreach (DataRow row in parameter_dataset.Tables["Parameters"].Rows)
+            {
+                if ((int)row["offset"] == address)
+                    ParamValueBox.Text = row["Default"].ToString();
+            }
+        }
+
+        private void ResumemA_button_Click(object sender, EventArgs e)
+        {
+            if (HartRqPending == 0)
+            {
+                timer1.Enabled = false;
+                // Command 40 with 0 mA leaves fixed-current mode.
+                send_hart_command_number = 40;
+                send_hart_command_len = 4;
+                Array.Clear(command_data, 0, 4);
+                timer1_state = timer1_mode.timer1_send_command;
+                timer1.Enabled = true;
+            }
+        }
+
+        private void AccessLevelCombo_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            // The combo turns green again when the device's answer for 280 arrives.
+            AccessLevelCombo.BackColor = Color.White;
+            MyParamSendString = "/P280:" + AccessLevelCombo.SelectedIndex;
+            ParamSendClicked = true;
+        }
+
+        private void RecordButton_Click(object sender, EventArgs e)
+        {
+            if (!MFRecordOn)
+            {
+                MFSiteID = SiteText.Text;
+                MFRecordFolder = MFWorkFolder;
+                RecorderFileName = "";
+                MFRecordOn = true;
+                RecordButton.FlatAppearance.BorderColor = Color.Red;
+                RecordButton.BackColor = Color.LightCoral;
+            }
+            else
+            {
+                MFRecordOn = false;
+                RecordButton.FlatAppearance.BorderColor = Color.Black;
+                RecordButton.BackColor = Color.LightGray;
+            }
+        }
+
+        private void ReplayButton_Click(object sender, EventArgs e)
+        {
+            if (MFReplayerStatus == 0)
+            {
+                OpenFD.Title = ReplayButton.Text;
+                OpenFD.InitialDirectory = MFWorkFolder;
+                OpenFD.Filter = "Data (*.mlg)|*.mlg";
+                OpenFD.Multiselect = true;
+                OpenFD.FileName = "";
+                if (OpenFD.ShowDialog() != DialogResult.OK || OpenFD.FileNames.Length == 0)
+                    return;
+                MFReplayerChosenFiles = OpenFD.FileNames;
+                Array.Sort(MFReplayerChosenFiles);
+                MFReplayerCurFilesIndex = 0;
+                MFReplayerCurFile = MFReplayerChosenFiles[0];
+                MFReplayerCurFileRec = File.ReadAllLines(MFReplayerCurFile);
+                MFReplayerCurRecIndex = 0;
+                MyGraph.Title.Text = MFReplayerCurFile + " ...";
+                tabControl1.SelectedTab = C_tabPage_trace;
+                MFReplayerStatus = 2;
+                ReplayButton.BackColor = Color.LightGreen;
+                ReplayTimer.Enabled = true;
+            }
+            else if (MFReplayerStatus == 2)
+            {
+                MFReplayerStatus = 1;
+                ReplayButton.BackColor = Color.Yellow;
+            }
+            else
+            {
+                MFReplayerStatus = 2;
+                ReplayButton.BackColor = Color.LightGreen;
+            }
+        }
+
         private void timer1_Tick(object sender, EventArgs e)
         {
             if (MFComMode == 50)
@@ -913,10 +1350,9 @@ namespace WindowsFormsApplication1
 
                 MyLine1.Clear();
 
-                // The loop runs to 2*DataLen, and DataLen may already be doubled, so
-                // InterpTraceNum must be sized for that count. The +120 offset lifts the trace
-                // onto the plot scale.
-                for (i = 0; i < 2 * DataLen; ++i) MyPoints1.Add(i, 100 + InterpTraceNum[i] + 20);
+                // DataLen is the number of points filled above, live and in replay. The +120
+                // offset lifts the trace onto the plot scale.
+                for (i = 0; i < DataLen; ++i) MyPoints1.Add(i, 100 + InterpTraceNum[i] + 20);
 
                 MyLine2.Clear();
                 MyLine6.Clear();

@@ -28,6 +28,11 @@ namespace WindowsFormsApplication1
         /// length.
         /// </summary>
         private System.Timers.Timer rts_timer = new System.Timers.Timer(100);
+        /// <summary>
+        /// Mono's SerialPort never raises DataReceived, so under Mono this timer runs the same
+        /// reading loop while bytes wait.
+        /// </summary>
+        private System.Timers.Timer poll_timer = new System.Timers.Timer(20);
         private int timeOutCount = 0;
         private int master = 1;
         private byte[] _Device_type = new byte[2];
@@ -63,6 +68,11 @@ namespace WindowsFormsApplication1
             comPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(comPort_DataReceived);
             timer1.Elapsed += new System.Timers.ElapsedEventHandler(timer1_elapsed);
             rts_timer.Elapsed += new System.Timers.ElapsedEventHandler(rts_timer_elapsed);
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                poll_timer.Elapsed += new System.Timers.ElapsedEventHandler(poll_timer_elapsed);
+                poll_timer.Enabled = true;
+            }
             got_hart_data = false;
             rx_timeout = false;
         }
@@ -124,6 +134,22 @@ namespace WindowsFormsApplication1
                     // reply has arrived.
                     timer1.Enabled = false;
                 }
+            }
+        }
+
+        private void poll_timer_elapsed(object source, ElapsedEventArgs e)
+        {
+            // Never two reading loops at once: a tick that finds one running leaves.
+            if (!Monitor.TryEnter(poll_timer))
+                return;
+            try
+            {
+                if (comPort.IsOpen && comPort.BytesToRead > 0)
+                    comPort_DataReceived(comPort, null);
+            }
+            finally
+            {
+                Monitor.Exit(poll_timer);
             }
         }
 

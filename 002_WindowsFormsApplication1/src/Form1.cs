@@ -19,7 +19,7 @@ namespace WindowsFormsApplication1
     /// DataSet with the Parameters, Floats, Integers and language tables. Errors are shown in
     /// message boxes rather than thrown, except for the table creation in load_parameter_file.
     /// </summary>
-    class load_save_settings_and_parameters
+    partial class load_save_settings_and_parameters
     {
 
         private DataSet local_ds = new DataSet();

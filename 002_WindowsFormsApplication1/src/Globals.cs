@@ -7,7 +7,7 @@ namespace WindowsFormsApplication1
     /// writes the same values. Nothing here locks, so changes made from another thread are not
     /// coordinated.
     /// </summary>
-    class Globals
+    partial class Globals
     {
         /// <summary>
         /// This is a relative path, so it resolves against the process's current working directory,
