@@ -1,7 +1,6 @@
 #!/usr/bin/env bash
-# Builds the program, starts the device stand-in on /dev/ttyUSB0 (or the link given, poll address 0)
-# and starts the
-# program from its output folder. Headless: xvfb-run -a bash start.sh
+# Builds the program, starts the device stand-in on /dev/ttyUSB0 (or the link given) at poll
+# address 0, and starts the program from its output folder. Headless: xvfb-run -a bash start.sh
 set -euo pipefail
 root=$(cd "$(dirname "$0")" && pwd)
 dotnet build "$root/FlowMeterHart.csproj" -nologo -v quiet
