@@ -1037,10 +1037,9 @@ namespace WindowsFormsApplication1
             if (MFReplayerStatus == 2)
             {
 
-                // The last line of each file is never passed to ProcessTrace. An empty file
-                // matches neither branch below, so replay stays on it and each tick does nothing.
-                // A single-line file is skipped at once.
-                if (MFReplayerCurRecIndex < MFReplayerCurFileRec.Length - 1)
+                // Each line of the file is passed to ProcessTrace in turn; the tick after the last
+                // one moves to the next file or ends the replay.
+                if (MFReplayerCurRecIndex < MFReplayerCurFileRec.Length)
                 {
 
                     MFReplayerCurLine = MFReplayerCurFileRec[MFReplayerCurRecIndex];
@@ -1050,7 +1049,7 @@ namespace WindowsFormsApplication1
                 }
                 else
                 {
-                    if (MFReplayerCurRecIndex == MFReplayerCurFileRec.Length - 1)
+                    if (MFReplayerCurRecIndex == MFReplayerCurFileRec.Length)
                     {
                         if (MFReplayerCurFilesIndex < MFReplayerChosenFiles.Length - 1)
                         {
