@@ -381,13 +381,14 @@ namespace WindowsFormsApplication1
                         hart_decode_mode = 8;
                     break;
                 case 8: //check byte
-                    // On a match the mode stays at 8; the next byte falls through to case 8 again
-                    // until a preamble check resets it.
+                    // On a match the search starts again, so a check byte of 0xFF cannot match
+                    // the next reply's first preamble and report this frame twice.
                     if (check_byte == data)
                     {
                         good_data = true;
                         timeOutCount = 0;
                         myBufLen = 0;
+                        hart_decode_mode = 0;
                     }
                     else
                     {
