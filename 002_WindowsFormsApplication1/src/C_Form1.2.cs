@@ -824,6 +824,8 @@ namespace WindowsFormsApplication1
                     my_temp = my_temp.Substring(n);
                 }
                 else comboBox1.Text = "P" + comboBox1.Text;
+                // Under Mono the Enter key press would clear the selection just made.
+                e.SuppressKeyPress = true;
                 
 
             }
