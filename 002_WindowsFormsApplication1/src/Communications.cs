@@ -381,11 +381,11 @@ namespace WindowsFormsApplication1
                         hart_decode_mode = 8;
                     break;
                 case 8: //check byte
-                    // On a match the mode stays at 8; the next byte falls through to case 8 again
-                    // until a preamble check resets it.
+                    // On a match the search starts again for the next frame's preamble.
                     if (check_byte == data)
                     {
                         good_data = true;
+                        hart_decode_mode = 0;
                         timeOutCount = 0;
                         myBufLen = 0;
                     }
