@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
 
 namespace WindowsFormsApplication1.Tests
@@ -14,6 +15,10 @@ namespace WindowsFormsApplication1.Tests
         public static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
         public readonly string Link;
         private readonly Process process;
+        private readonly StringBuilder log = new StringBuilder();
+
+        /// <summary>What the stand-in logged so far, one line per request.</summary>
+        public string Log { get { lock (log) return log.ToString(); } }
 
         public Device(string link, int poll_address = 0)
         {
@@ -22,7 +27,17 @@ namespace WindowsFormsApplication1.Tests
             info.WorkingDirectory = Root;
             info.UseShellExecute = false;
             info.RedirectStandardOutput = true;
+            info.RedirectStandardError = true;
             process = Process.Start(info);
+            process.ErrorDataReceived += (sender, e) =>
+            {
+                if (e.Data == null)
+                    return;
+                lock (log)
+                    log.AppendLine(e.Data);
+                Console.Error.WriteLine(e.Data);
+            };
+            process.BeginErrorReadLine();
             // The stand-in says "ready" once its link is in place.
             process.StandardOutput.ReadLine();
         }

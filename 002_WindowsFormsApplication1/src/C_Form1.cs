@@ -302,10 +302,14 @@ namespace WindowsFormsApplication1
 
         /// <summary>
         /// Runs on PServer1's thread: the bootloader program's bytes go to the device with the MF
-        /// command, and timer1_send_command_wait hands the reply back through PServer2.
+        /// command, and timer1_send_command_wait hands the reply back through PServer2. A request
+        /// that comes before the next tick has sent the queued bootloader mode command waits for
+        /// it, so it does not replace that command.
         /// </summary>
         private void OnReceivedPipe(byte[] data, int length)
         {
+            while (timer1_state == timer1_mode.timer1_send_command_noreply)
+                Thread.Sleep(10);
             Array.Copy(data, command_data, length);
             send_hart_command_len = length;
             send_hart_command_number = MFCommandNumber;
