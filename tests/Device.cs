@@ -44,7 +44,8 @@ namespace WindowsFormsApplication1.Tests
 
         public void Dispose()
         {
-            process.Kill();
+            // SIGTERM, so that the stand-in removes its link.
+            Process.Start("kill", process.Id.ToString()).WaitForExit();
             process.WaitForExit();
         }
 
