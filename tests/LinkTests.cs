@@ -139,7 +139,7 @@ namespace WindowsFormsApplication1.Tests
                     Assert.True(Device.Connect(form, device.Link));
                     // A page that polls nothing, so the device's echo of the mode command stays
                     // the last reply.
-                    Ui.Get<TabControl>(form, "tabControl1").SelectedTab = Ui.Get<TabPage>(form, "C_tabPage_parameters");
+                    Ui.SelectTab(form, "C_tabPage_parameters");
                     Ui.Pump(() => false, 1000);
                     Communications link = Ui.Get<Communications>(form, "my_communications");
                     ToolStripMenuItem run = Ui.Get<ToolStripMenuItem>(form, "setRunModeToolStripMenuItem");

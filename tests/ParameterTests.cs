@@ -14,11 +14,10 @@ namespace WindowsFormsApplication1.Tests
         static T Get<T>(C_Form1 form, string name) { return Ui.Get<T>(form, name); }
         static TextBox Box(C_Form1 form, string name) { return Ui.Get<TextBox>(form, name); }
         static string State(C_Form1 form) { return Ui.Get<object>(form, "timer1_state").ToString(); }
-        static string Msg0(C_Form1 form) { return Ui.Get<language>(form, "my_language").UserMsgListMsg[0]; }
 
         static void Page(C_Form1 form, string page)
         {
-            Get<TabControl>(form, "tabControl1").SelectedTab = Get<TabPage>(form, page);
+            Ui.SelectTab(form, page);
             // A poll still under way finishes first, as a user waits for it.
             Assert.True(Ui.Pump(() => State(form) == "timer1_idle" && Get<int>(form, "HartRqPending") == 0, 5000));
         }
@@ -147,7 +146,7 @@ namespace WindowsFormsApplication1.Tests
 
                 Page(form, "C_tabPage_parameters");
                 Box(form, "textBox4").Text = "2.5";
-                Assert.Equal(Msg0(form), Ui.MessageFrom(() => Ui.Click(form, "C_button_set")));
+                Assert.Equal(Ui.UserMsg(form, 0), Ui.MessageFrom(() => Ui.Click(form, "C_button_set")));
                 Assert.Equal("timer1_idle", State(form));
                 Assert.Equal(0, Get<int>(form, "HartRqPending"));
             });
@@ -186,13 +185,13 @@ namespace WindowsFormsApplication1.Tests
                 Box(form, "textBox7").Text = "12.5";
                 Send(form, "C_button_send");
                 Assert.Equal(12.5f, Echo(form));
-                Get<TabControl>(form, "tabControl1").SelectedTab = Get<TabPage>(form, "C_tabPage_connection");
+                Ui.SelectTab(form, "C_tabPage_connection");
                 Assert.True(Ui.Pump(() => Box(form, "textBox3").Text == "12.50 mA", 8000));
 
                 Page(form, "C_tabPage_loop_current");
                 Send(form, "ResumemA_button");
                 Assert.Equal(0f, Echo(form));
-                Get<TabControl>(form, "tabControl1").SelectedTab = Get<TabPage>(form, "C_tabPage_connection");
+                Ui.SelectTab(form, "C_tabPage_connection");
                 Assert.True(Ui.Pump(() => Box(form, "textBox3").Text != "12.50 mA", 8000));
 
                 Page(form, "C_tabPage_loop_current");
@@ -279,7 +278,7 @@ namespace WindowsFormsApplication1.Tests
                 Ui.Click(form, "DefaultButton");
                 Assert.Equal("0", Box(form, "ParamValueBox").Text);
                 Box(form, "ParamAddressBox").Text = "abc";
-                Assert.Equal(Msg0(form), Ui.MessageFrom(() => Ui.Click(form, "ManualGetButton")));
+                Assert.Equal(Ui.UserMsg(form, 0), Ui.MessageFrom(() => Ui.Click(form, "ManualGetButton")));
             });
         }
 

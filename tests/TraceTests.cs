@@ -33,11 +33,6 @@ namespace WindowsFormsApplication1.Tests
             return dir;
         }
 
-        static string Msg(C_Form1 form, int n)
-        {
-            return Ui.Get<language>(form, "my_language").UserMsgListMsg[n];
-        }
-
         static T Dialog<T>(C_Form1 form, string name)
         {
             FileDialog fd = Ui.Get<OpenFileDialog>(form, "OpenFD");
@@ -71,11 +66,6 @@ namespace WindowsFormsApplication1.Tests
             return text;
         }
 
-        static void SelectTab(C_Form1 form, string page)
-        {
-            Ui.Get<TabControl>(form, "tabControl1").SelectedTab = Ui.Get<TabPage>(form, page);
-        }
-
         [Fact]
         public void TraceTabPlotsEachNewTraceWithItsMarker()
         {
@@ -85,9 +75,9 @@ namespace WindowsFormsApplication1.Tests
                 try
                 {
                     Assert.True(Device.Connect(form, "/dev/ttyUSB50"));
-                    SelectTab(form, "C_tabPage_parameters");
+                    Ui.SelectTab(form, "C_tabPage_parameters");
                     Assert.False(Ui.Get<bool>(form, "TraceTabActive") || Ui.Get<bool>(form, "FlowTabActive"));
-                    SelectTab(form, "C_tabPage_trace");
+                    Ui.SelectTab(form, "C_tabPage_trace");
                     Assert.True(Ui.Get<bool>(form, "TraceTabActive"));
                     Assert.False(Ui.Get<bool>(form, "FlowTabActive"));
 
@@ -176,7 +166,7 @@ namespace WindowsFormsApplication1.Tests
                 try
                 {
                     Assert.True(Device.Connect(form, "/dev/ttyUSB52"));
-                    SelectTab(form, "C_tabPage_trace");
+                    Ui.SelectTab(form, "C_tabPage_trace");
                     Ui.Set(form, "MFWorkFolder", dir);
                     Ui.Get<TextBox>(form, "SiteText").Text = "Site7";
                     Ui.Click(form, "RecordButton");
@@ -185,7 +175,7 @@ namespace WindowsFormsApplication1.Tests
                     Ui.Click(form, "RecordButton");
                     Assert.False(Ui.Get<bool>(form, "MFRecordOn"));
                     string file = Directory.GetFiles(dir)[0];
-                    Assert.StartsWith(Msg(form, 15) + "-Site7-", Path.GetFileName(file));
+                    Assert.StartsWith(Ui.UserMsg(form, 15) + "-Site7-", Path.GetFileName(file));
                     Assert.EndsWith(".mlg", file);
                     Assert.All(File.ReadAllLines(file), line => Assert.Matches(
                         @"^\d{512},\d+\^[\d.]+\*[\d.]+~[\d.]+@[\d.]+#Site7<\d{14}=$", line));
@@ -196,7 +186,7 @@ namespace WindowsFormsApplication1.Tests
                         Ui.Click(form, "RecordButton");
                         Ui.Pump(() => !Ui.Get<bool>(form, "MFRecordOn"), 10000);
                     });
-                    Assert.Equal(Msg(form, 22), text);
+                    Assert.Equal(Ui.UserMsg(form, 22), text);
                     Assert.Equal(Color.LightGray, Ui.Get<Button>(form, "RecordButton").BackColor);
                     Device.Disconnect(form);
                 }
@@ -219,7 +209,7 @@ namespace WindowsFormsApplication1.Tests
             try
             {
                 Ui.Set(form, "MFWorkFolder", dir);
-                SelectTab(form, "C_tabPage_trace");
+                Ui.SelectTab(form, "C_tabPage_trace");
                 PickFiles(form, () => Ui.Click(form, "ReplayButton"), false, b, a);
                 Assert.Equal(2, Ui.Get<int>(form, "MFReplayerStatus"));
                 Assert.True(Ui.Get<Timer>(form, "ReplayTimer").Enabled);
@@ -244,7 +234,7 @@ namespace WindowsFormsApplication1.Tests
                 Ui.Click(form, "ReplayButton");
                 using (new Device("/dev/ttyUSB53"))
                 {
-                    SelectTab(form, "C_tabPage_connection");
+                    Ui.SelectTab(form, "C_tabPage_connection");
                     Assert.True(Device.Connect(form, "/dev/ttyUSB53"));
                     Assert.Equal(0, Ui.Get<int>(form, "MFReplayerStatus"));
                     Assert.False(Ui.Get<Timer>(form, "ReplayTimer").Enabled);
@@ -269,12 +259,12 @@ namespace WindowsFormsApplication1.Tests
             {
                 Ui.Set(form, "MFWorkFolder", dir);
                 string text = PickFiles(form, () => Ui.Click(form, "exportDataToCSVToolStripMenuItem"), true, file);
-                Assert.Equal(Msg(form, 32), text);
+                Assert.Equal(Ui.UserMsg(form, 32), text);
                 string[] csv = File.ReadAllLines(Path.Combine(dir, "rec.csv"));
                 string sig = 0.5f.ToString(), conf = 0.75f.ToString();
                 Assert.Equal(new[] {
                     "sep=;",
-                    Msg(form, 27) + ";" + Msg(form, 28) + ";" + Msg(form, 29) + "(m/s);" + Msg(form, 30) + ";" + Msg(form, 31),
+                    Ui.UserMsg(form, 27) + ";" + Ui.UserMsg(form, 28) + ";" + Ui.UserMsg(form, 29) + "(m/s);" + Ui.UserMsg(form, 30) + ";" + Ui.UserMsg(form, 31),
                     "2024-01-15;12:34:56;" + 1.23f.ToString() + ";" + sig + ";" + conf,
                     "2024-01-16;00:01:02;" + (-0.5f).ToString() + ";" + sig + ";" + conf }, csv);
             }

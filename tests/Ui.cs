@@ -50,6 +50,22 @@ namespace WindowsFormsApplication1.Tests
             }
         }
 
+        /// <summary>
+        /// Selects a page of the main window's tab control, as a user's click on its tab does.
+        /// </summary>
+        public static void SelectTab(C_Form1 form, string page)
+        {
+            Get<TabControl>(form, "tabControl1").SelectedTab = Get<TabPage>(form, page);
+        }
+
+        /// <summary>
+        /// The user message in slot n, in the language the program loaded.
+        /// </summary>
+        public static string UserMsg(C_Form1 form, int n)
+        {
+            return Get<language>(form, "my_language").UserMsgListMsg[n];
+        }
+
         public static void Click(object form, string name)
         {
             object item = Get<object>(form, name);
