@@ -5,7 +5,7 @@
 using System;
 using System.IO.Pipes;
 using System.Text;
-using System.Threading.Tasks;
+using System.Threading;
 
 namespace BootloaderStandIn
 {
@@ -34,14 +34,19 @@ namespace BootloaderStandIn
                     toDevice.Flush();
                     Console.WriteLine("bootloader request: " + request);
 
+                    // Read on a plain background thread: a thread-pool read (ReadAsync) left Mono's
+                    // shutdown waiting on the pool now and then, so the program did not exit.
                     byte[] buffer = new byte[255];
-                    Task<int> read = fromDevice.ReadAsync(buffer, 0, buffer.Length);
-                    if (!read.Wait(ReplyTimeoutMs) || read.Result <= 0)
+                    int length = 0;
+                    Thread read = new Thread(() => length = fromDevice.Read(buffer, 0, buffer.Length));
+                    read.IsBackground = true;
+                    read.Start();
+                    if (!read.Join(ReplyTimeoutMs) || length <= 0)
                     {
                         Console.WriteLine("bootloader reply: none within " + ReplyTimeoutMs / 1000 + " s");
                         return 1;
                     }
-                    Console.WriteLine("bootloader reply: " + Encoding.ASCII.GetString(buffer, 0, read.Result));
+                    Console.WriteLine("bootloader reply: " + Encoding.ASCII.GetString(buffer, 0, length));
                     return 0;
                 }
             }
