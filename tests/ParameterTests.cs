@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -82,6 +83,7 @@ namespace WindowsFormsApplication1.Tests
             {
                 ComboBox list = Get<ComboBox>(form, "comboBox1");
                 Assert.Equal(Globals.parameter_list_logon_1.Length, list.Items.Count);
+                Assert.True(list.Items.Contains("P629"));
                 list.SelectedItem = "P105";
                 Assert.Equal("Empty distance", Box(form, "textBox6").Text);
                 Assert.Equal("m", Box(form, "textBox5").Text);
@@ -375,7 +377,7 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
-        public void ProcessParamReplyUpdatesListManualBoxesValueBoxAndAccessLevel()
+        public void ParamRepliesAndInitPagesUpdateListManualBoxesValueBoxAndAccessLevel()
         {
             C_Form1 form = Ui.StartProgram();
             try
@@ -405,6 +407,16 @@ namespace WindowsFormsApplication1.Tests
                 Ui.Call(form, "ProcessParamReply", "/P280:0");
                 Assert.Equal(0, level.SelectedIndex);
                 Assert.False(Get<ToolStripMenuItem>(form, "runBootloaderControlToolStripMenuItem").Enabled);
+
+                // An answer without "address:value", as the device echoes "/P-5", changes nothing.
+                Ui.Call(form, "ProcessParamReply", "/P-5");
+                Assert.Equal(7, Dat(form, 105));
+
+                // Two checksummed pages in one string: each is checked and read on its own.
+                string a = "101:5\n", b = "102:6\n";
+                Ui.Call(form, "ProcessInitParam", a + a.Sum(c => (int)c) + "^" + b + b.Sum(c => (int)c) + "^");
+                Assert.Equal(5, Dat(form, 101));
+                Assert.Equal(6, Dat(form, 102));
             }
             finally
             {

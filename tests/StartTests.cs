@@ -17,9 +17,15 @@ namespace WindowsFormsApplication1.Tests
                 "<Settings><Port>/dev/ttyUSB42</Port><Poll_address>7</Poll_address><Language>English</Language></Settings>");
             Globals.logon_level = 0;
 
-            C_Form1 form = Ui.StartProgram();
+            // Started from another working folder, as a shortcut may do: the data files are found
+            // beside the program all the same.
+            Directory.SetCurrentDirectory(Path.GetTempPath());
+            C_Form1 form = null;
+            Assert.Null(Ui.MessageFrom(() => form = new C_Form1()));
+            form.Show();
             try
             {
+                Assert.NotEmpty(Ui.Get<System.Data.DataSet>(form, "parameter_dataset").Tables["Parameters"].Rows);
                 Assert.Equal("Flow meter HART tool", form.Text);
                 Assert.Equal("Search", Ui.Get<Button>(form, "C_button1_search").Text);
                 Assert.Equal("Connection", Ui.Get<TabPage>(form, "C_tabPage_connection").Text);

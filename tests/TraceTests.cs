@@ -228,7 +228,7 @@ namespace WindowsFormsApplication1.Tests
                 Assert.True(Ui.Pump(() => Ui.Get<int>(form, "MFReplayerStatus") == 0, 8000));
                 Assert.Equal("0.23 m/s", flow.Text);
                 Assert.Equal("B3", Ui.Get<TextBox>(form, "SiteText").Text);
-                Assert.Equal(254, Ui.Get<PointPairList>(form, "MyPoints1").Count);
+                Assert.Equal(255, Ui.Get<PointPairList>(form, "MyPoints1").Count);
 
                 PickFiles(form, () => Ui.Click(form, "ReplayButton"), false, a);
                 Ui.Click(form, "ReplayButton");
@@ -254,11 +254,15 @@ namespace WindowsFormsApplication1.Tests
             string dir = TempDir();
             string file = Path.Combine(dir, "rec.mlg");
             File.WriteAllLines(file, new[] { Rec(1.234f, "S", "20240115123456"), Rec(-0.5f, "S", "20240116000102") });
+            // An upper-case extension; a first line without date and time; a blank last line.
+            string upper = Path.Combine(dir, "old.MLG");
+            string[] old = { "1.5~0.5@0.75#", Rec(2f, "S", "20240117010203"), "" };
+            File.WriteAllLines(upper, old);
             C_Form1 form = Ui.StartProgram();
             try
             {
                 Ui.Set(form, "MFWorkFolder", dir);
-                string text = PickFiles(form, () => Ui.Click(form, "exportDataToCSVToolStripMenuItem"), true, file);
+                string text = PickFiles(form, () => Ui.Click(form, "exportDataToCSVToolStripMenuItem"), true, file, upper);
                 Assert.Equal(Ui.UserMsg(form, 32), text);
                 string[] csv = File.ReadAllLines(Path.Combine(dir, "rec.csv"));
                 string sig = 0.5f.ToString(), conf = 0.75f.ToString();
@@ -267,6 +271,12 @@ namespace WindowsFormsApplication1.Tests
                     Ui.UserMsg(form, 27) + ";" + Ui.UserMsg(form, 28) + ";" + Ui.UserMsg(form, 29) + "(m/s);" + Ui.UserMsg(form, 30) + ";" + Ui.UserMsg(form, 31),
                     "2024-01-15;12:34:56;" + 1.23f.ToString() + ";" + sig + ";" + conf,
                     "2024-01-16;00:01:02;" + (-0.5f).ToString() + ";" + sig + ";" + conf }, csv);
+                Assert.Equal(old, File.ReadAllLines(upper));
+                string[] oldCsv = File.ReadAllLines(Path.Combine(dir, "old.csv"));
+                Assert.Equal(new[] {
+                    ";;" + 1.5f.ToString() + ";" + sig + ";" + conf,
+                    "2024-01-17;01:02:03;2;" + sig + ";" + conf,
+                    "2024-01-17;01:02:03;2;" + sig + ";" + conf }, oldCsv.Skip(2));
             }
             finally
             {
@@ -341,11 +351,11 @@ namespace WindowsFormsApplication1.Tests
             Preset();
             Ui.Call(Bare, "MFReplayParser", args);
             float[] trace = (float[])args[1];
-            // The last two recorded points are not read back.
-            Assert.Equal(254, args[2]);
-            for (int i = 0; i < 254; i++)
+            // The last recorded point is not read back: the parser drops the character before ','.
+            Assert.Equal(255, args[2]);
+            for (int i = 0; i < 255; i++)
                 Assert.Equal(-(33 + i % 67 + 30f), trace[i]);
-            Assert.Equal(-110f, trace[254]);
+            Assert.Equal(-110f, trace[255]);
             Assert.Equal(new object[] { 9, 2f, 0.7f, 0.6f, 0.5f },
                 new object[] { C_Form1.DelIndex, C_Form1.AvgDopBand, C_Form1.myFlow, C_Form1.SigStrength, C_Form1.Confidence });
             Assert.Equal("Site 3", Ui.Get<string>(Bare, "MFSiteID"));
@@ -377,7 +387,10 @@ namespace WindowsFormsApplication1.Tests
                 new object[] { args[1], args[2], args[3], args[4], args[5], C_Form1.AvgDopBand });
             // The outputs are the caller's, not the live values.
             Assert.Equal(new object[] { 2f, 0.3f, 0.2f }, new object[] { C_Form1.myFlow, C_Form1.SigStrength, C_Form1.Confidence });
-            Assert.Throws<ArgumentOutOfRangeException>(() => Ui.Call(Bare, "DataLogParser", "1~2", 0f, 0f, 0f, "", ""));
+            // A line shorter than five characters is read as well.
+            args = new object[] { "1~2", 0f, 0f, 0f, "", "" };
+            Ui.Call(Bare, "DataLogParser", args);
+            Assert.Equal(1f, args[1]);
         }
     }
 }

@@ -40,36 +40,38 @@ namespace WindowsFormsApplication1
             // are skipped, and an empty element leaves its field unchanged.
             if (File.Exists(Globals.settings_path))
             {
-                XmlReader Input = XmlReader.Create(Globals.settings_path);
-                while (Input.Read())
+                using (XmlReader Input = XmlReader.Create(Globals.settings_path))
                 {
-                    switch (Input.NodeType)
+                    while (Input.Read())
                     {
-                        case XmlNodeType.Element:
-                            foo = Input.Name;
-                            break;
-                        case XmlNodeType.Text:
-                            switch (foo)
-                            {
-                                case "Port": Globals.comPort.PortName = Input.Value; break;
-                                case "Hex_File_name": Globals.hex_file_name = Input.Value; break;
-                                case "Hex_File_path": Globals.hex_file_name_path = Input.Value; break;
-                                case "Hex_File_name_full_path": Globals.hex_file_name_full_path = (Input.Value); break;
-                                // int.Parse and bool.Parse throw on malformed text, and nothing
-                                // here catches it, so the exception reaches the caller. Values
-                                // read before it stay set.
-                                case "Carrier_on_delay": Globals.carrier_on_delay = int.Parse(Input.Value); break;
-                                case "View_log": Globals.view_log = bool.Parse(Input.Value); break;
-                                case "Start_delay": Globals.start_delay  = int.Parse(Input.Value); break;
-                                case "":
-                                    break;
-                            }
-                            break;
-                        case XmlNodeType.EndElement:
-                            break;
+                        switch (Input.NodeType)
+                        {
+                            case XmlNodeType.Element:
+                                foo = Input.Name;
+                                break;
+                            case XmlNodeType.Text:
+                                switch (foo)
+                                {
+                                    case "Port": Globals.comPort.PortName = Input.Value; break;
+                                    case "Hex_File_name": Globals.hex_file_name = Input.Value; break;
+                                    case "Hex_File_path": Globals.hex_file_name_path = Input.Value; break;
+                                    case "Hex_File_name_full_path": Globals.hex_file_name_full_path = (Input.Value); break;
+                                    // int.Parse and bool.Parse throw on malformed text, and nothing
+                                    // here catches it, so the exception reaches the caller after
+                                    // the file is closed. Values read before it stay set.
+                                    case "Carrier_on_delay": Globals.carrier_on_delay = int.Parse(Input.Value); break;
+                                    case "View_log": Globals.view_log = bool.Parse(Input.Value); break;
+                                    case "Start_delay": Globals.start_delay  = int.Parse(Input.Value); break;
+                                    case "":
+                                        break;
+                                }
+                                break;
+                            case XmlNodeType.EndElement:
+                                break;
+                        }
                     }
+                    Input.Close();
                 }
-                Input.Close();
             }
             else
             {

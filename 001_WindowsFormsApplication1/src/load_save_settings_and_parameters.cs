@@ -21,6 +21,7 @@ namespace WindowsFormsApplication1
             string foo = "";
             string[] bar = new string[4];
             string settings_path = "";
+            XmlReader Input = null;
             try
             {
                 //Proceed first in the Appdata area
@@ -40,7 +41,7 @@ namespace WindowsFormsApplication1
 
                 if (File.Exists(app_data_path))
                 {
-                    XmlReader Input = XmlReader.Create(app_data_path);
+                    Input = XmlReader.Create(app_data_path);
                     while (Input.Read())
                     {
                         switch (Input.NodeType)
@@ -117,6 +118,10 @@ namespace WindowsFormsApplication1
                 // A parse error stops reading at that element. Fields already set keep their new
                 // values, and the rest keep their earlier ones.
                 MessageBox.Show("load_data_settings Error:: " + err.Message);
+            }
+            finally
+            {
+                if (Input != null) Input.Close();
             }
             return settings_path;
         }

@@ -152,7 +152,7 @@ namespace WindowsFormsApplication1
             // Unlike the live parser, each sample here is two decimal digits, so "45" becomes -75.
             // Samples are stored from Trace[myCount], so myCount must start at 0 and Trace must
             // have room for them.
-            for (n = 0; n < S.Length - 3; n += 2)
+            for (n = 0; n < S.Length - 1; n += 2)
             {
                 Trace[myCount] = -(Convert.ToSingle(S.Substring(n, 2), CultureInfo.InvariantCulture) + 30.0f);
                 myCount++;

@@ -34,9 +34,9 @@ namespace WindowsFormsApplication1
             string PipeString;
 
             // Any '.' among the first five characters marks the newer CSV layout, where each value
-            // is a decimal number. Otherwise the layout is the older integer one. A line shorter
-            // than five characters throws here.
-            if (InputString.Substring(0, 5).Contains("."))
+            // is a decimal number. Otherwise the layout is the older integer one. A shorter line
+            // is checked whole.
+            if (InputString.Substring(0, Math.Min(5, InputString.Length)).Contains("."))
             { V3_CSV_Detect = 1;  /* V.3.0 CSV detection: yyy.yy,***.** */ }
             // A line holding both '=' and '<' takes the second loop. That loop differs only in
             // also recognising '<'.
@@ -326,6 +326,8 @@ namespace WindowsFormsApplication1
             string delimiter = ";";
             string tempDate = "";
             string tempTime = "";
+            string lineDate = "";
+            string lineTime = "";
             string newDataString;
 
             float tempNum = 0;
@@ -337,11 +339,10 @@ namespace WindowsFormsApplication1
             OpenFD.Filter = "Data (MicroFlow-*.txt, **.mlg)|*.txt;*.mlg";
             OpenFD.Multiselect = true;
             OpenFD.RestoreDirectory = false;
-            OpenFD.ShowDialog();
+            // Cancelling the dialog exports nothing and shows no message.
+            if (OpenFD.ShowDialog() != DialogResult.OK) return;
             string[] FileNames = OpenFD.FileNames;
             
-            // Cancelling the dialog leaves FileNames empty, so nothing is exported and no message
-            // is shown.
             if (FileNames.Length != 0)
             {
                 try
@@ -356,8 +357,8 @@ namespace WindowsFormsApplication1
 
                         filecreate = fileread;
                         //Change file type
-                        if (filecreate.Contains(".txt")) filecreate = filecreate.Replace(".txt", ".csv");
-                        else if (filecreate.Contains(".mlg")) filecreate = filecreate.Replace(".mlg", ".csv");
+                        if (filecreate.ToLower().EndsWith(".txt")) filecreate = Path.ChangeExtension(filecreate, ".csv");
+                        else if (filecreate.ToLower().EndsWith(".mlg")) filecreate = Path.ChangeExtension(filecreate, ".csv");
 
                         string[] lines = System.IO.File.ReadAllLines(fileread);
                         j = 0;
@@ -387,24 +388,32 @@ namespace WindowsFormsApplication1
                             while (j < lines.Length)
                             {
                                 line = lines[j];
-                                // tempDate and the other values carry over between lines through
+                                // lineDate and the other values carry over between lines through
                                 // ref. A line without a date field leaves the previous contents in
-                                // place.
-                                DataLogParser(ref line, ref tempNum, ref tempSigStrength, ref tempConfidence, ref tempDate, ref tempTime);
+                                // place, and a date or time not yet read is written empty.
+                                DataLogParser(ref line, ref tempNum, ref tempSigStrength, ref tempConfidence, ref lineDate, ref lineTime);
 
                                 //Change flowrate to 2 decimal places
                                 tempNum = (float)Math.Round((double)tempNum,2);
 
                                 //Format tempDate
-                                tempDate = tempDate.Insert(4, "-");
-                                // The index is 7 rather than 6 because the first dash already
-                                // shifted the text. "ABCDEFGH" becomes "ABCD-EF-GH".
-                                tempDate = tempDate.Insert(7, "-");
+                                tempDate = lineDate;
+                                if (tempDate.Length == 8)
+                                {
+                                    tempDate = tempDate.Insert(4, "-");
+                                    // The index is 7 rather than 6 because the first dash already
+                                    // shifted the text. "ABCDEFGH" becomes "ABCD-EF-GH".
+                                    tempDate = tempDate.Insert(7, "-");
+                                }
                                 //Format tempTime
-                                tempTime = tempTime.Insert(2, ":");
-                                // The same shift applies, so "HHMMSS"-shaped text becomes
-                                // "HH:MM:SS".
-                                tempTime = tempTime.Insert(5, ":");
+                                tempTime = lineTime;
+                                if (tempTime.Length == 6)
+                                {
+                                    tempTime = tempTime.Insert(2, ":");
+                                    // The same shift applies, so "HHMMSS"-shaped text becomes
+                                    // "HH:MM:SS".
+                                    tempTime = tempTime.Insert(5, ":");
+                                }
 
                                 // ToString uses the current culture, so the decimal mark may be a
                                 // comma. The ';' delimiter keeps such values inside one column.

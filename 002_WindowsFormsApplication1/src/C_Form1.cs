@@ -464,16 +464,17 @@ namespace WindowsFormsApplication1
             }
 
             // Reply strings are stored elsewhere, and only their flags are set there. They are
-            // handled here on the UI thread. Only one of init or reply is handled per tick.
+            // handled here on the UI thread. Only one of init or reply is handled per tick, and
+            // its flag is cleared first, so a reply that fails is not handled again.
             if (ProcessInitParamFlag == 1)
             {
-                ProcessInitParam(SaveParamString);
                 ProcessInitParamFlag = 0;
+                ProcessInitParam(SaveParamString);
             }
             else if (ProcessParamReplyFlag == 1)
             {
-                ProcessParamReply(ParamReplyString);
                 ProcessParamReplyFlag = 0;
+                ProcessParamReply(ParamReplyString);
             }
 
             if (ProcessTraceFlag == 1)
@@ -530,8 +531,8 @@ namespace WindowsFormsApplication1
                     }
 
                     // This block is checked after the status-4 block, so setting 4 here takes
-                    // effect on the next tick. The delay counter is reset, so the send inside is
-                    // skipped at this point.
+                    // effect on the next tick. The low access level goes out on the second tick
+                    // at status 3, and only then does status move to 4.
                     if (MFInitStatus == 3)
                     {
                         MFInitDelayCount++;
@@ -539,9 +540,9 @@ namespace WindowsFormsApplication1
                         {
                             MFSendCommand("/P280:0");    //low access level
                             MFInitDelayCount = 1;
+                            MFInitStatus = 4;
+                            MFInitDelayCount = 0;
                         }
-                        MFInitStatus = 4;
-                        MFInitDelayCount = 0;
                     }
 
                     // Manual query and send only run in service mode (50) once init is finished
@@ -1020,7 +1021,7 @@ namespace WindowsFormsApplication1
 
         /// <summary>
         /// The reply is expected to look like a two-character prefix, then address:value. Anything
-        /// else throws, because nothing here catches parse errors.
+        /// else is ignored.
         /// </summary>
         private void ProcessParamReply(string ParamReplyString){
             
@@ -1030,9 +1031,16 @@ namespace WindowsFormsApplication1
             
             char[] delimiterChars = { ':' };
             tempArr = ParamReplyString.Split(delimiterChars);
-            tempArr[0] = tempArr[0].Substring(2);
-            tempAdd = Convert.ToInt32(tempArr[0]);
-            tempDat = Convert.ToInt32(tempArr[1]);
+            try
+            {
+                tempArr[0] = tempArr[0].Substring(2);
+                tempAdd = Convert.ToInt32(tempArr[0]);
+                tempDat = Convert.ToInt32(tempArr[1]);
+            }
+            catch (Exception)
+            {
+                return;
+            }
 
             UpdatePCParam(tempAdd,tempDat);
             // The cached value is set only for entries marked in use. UpdatePCParam above also
@@ -1059,11 +1067,13 @@ namespace WindowsFormsApplication1
         /// <summary>
         /// A frame is payload text, then a newline, then a decimal checksum, then '^'. The sum
         /// covers each character code, including the newline, and the digits of the checksum are
-        /// subtracted out. The frame is accepted only if what remains equals that number.
+        /// subtracted out. The frame is accepted only if what remains equals that number. Each
+        /// frame in the string is summed and extracted on its own.
         /// </summary>
         private void ProcessInitParam(string SaveParamString){
             int i,j,k;
             int tempSum=0;
+            int frameStart=0;
             string tempStr = "";
 
             for (i = 0; i < SaveParamString.Length; ++i){
@@ -1080,11 +1090,11 @@ namespace WindowsFormsApplication1
                             tempSum = tempSum - (tempStr[j]);
                         }
                         if (tempSum == k){
-                            // When the checksum matches, the whole input string is re-parsed, not
-                            // only the current frame.
-                            ExtractParamString(SaveParamString);
+                            ExtractParamString(SaveParamString.Substring(frameStart, i + 1 - frameStart));
                         }
                         if (tempStr.Length > 0) tempStr = tempStr.Remove(0);
+                        tempSum = 0;
+                        frameStart = i + 1;
                         break;
                     default:
                         tempSum = tempSum + SaveParamString[i];

@@ -405,8 +405,9 @@ namespace WindowsFormsApplication1
         }//end decode_hart2()
 
         /// <summary>
-        /// Raw write without framing; RTS is held 60 ms before and 90 ms after the write to cover
-        /// carrier turn-on and drain.
+        /// Raw write without framing; RTS is held 60 ms before the write for carrier turn-on, and
+        /// after it for at least 90 ms or about 9.2 ms a byte at 1200 baud, until the bytes are out.
+        /// Nothing is written when the port cannot be opened.
         /// </summary>
         public void send_data(int offset, int len, params byte[] data)
         {
@@ -447,10 +448,11 @@ namespace WindowsFormsApplication1
                 }
                 Thread.Sleep(50);
             }
+            if (!comPort.IsOpen) return;
             comPort.RtsEnable = true;
             Thread.Sleep(60);
-            comPort.Write(data, 0, len);
-            Thread.Sleep(90);
+            comPort.Write(data, offset, len);
+            Thread.Sleep(Math.Max(90, (int)(len * 9.2F)));
             comPort.RtsEnable = false;
        
         }

@@ -46,7 +46,7 @@ namespace WindowsFormsApplication1
         public void delete_user_ini_inifile()
         {
             
-            app_data_path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Norvale\\HartPC\\dBi PC.xml";
+            app_data_path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Norvale\\HartLite\\MFilite.xml";
             if (File.Exists(app_data_path))
             {
                 File.Delete(app_data_path);//removes the user's ini file so the software loads its ini file from the install folder.
@@ -144,6 +144,7 @@ namespace WindowsFormsApplication1
             string[] parts = new string[4];
             reading_tag = "ff";
             string temporary_status = "";
+            XmlReader textReader = null;
 
             try
             {
@@ -163,7 +164,7 @@ namespace WindowsFormsApplication1
                 if (File.Exists(app_data_path))
                 {
 
-                    XmlReader textReader = XmlReader.Create(app_data_path);
+                    textReader = XmlReader.Create(app_data_path);
                     while (textReader.Read())
                     {
                         switch (textReader.NodeType)
@@ -283,6 +284,10 @@ namespace WindowsFormsApplication1
                 
                 MessageBox.Show("load_data_settings Error:: " + oops.Message);
             }
+            finally
+            {
+                if (textReader != null) textReader.Close();
+            }
 
             return (temporary_status);
 
@@ -341,9 +346,10 @@ namespace WindowsFormsApplication1
             // Load the text from the individual parameter files held in the program's folder
             //
             // First the parameters
-            string file_path = Directory.GetCurrentDirectory() + @"\Hart Lite Default parameters\MFiParameters.xml";
+            string file_path = System.Windows.Forms.Application.StartupPath + @"\Hart Lite Default parameters\MFiParameters.xml";
 
             bool file_loaded = false;
+            XmlReader textReader = null;
 
             try
             {
@@ -362,7 +368,7 @@ namespace WindowsFormsApplication1
                 string startupPath = System.Windows.Forms.Application.StartupPath;
 
                 // Declare an XML document type reader object
-                XmlReader textReader = XmlReader.Create(file_path);
+                textReader = XmlReader.Create(file_path);
 
                 while (textReader.Read())
                 {
@@ -513,6 +519,10 @@ namespace WindowsFormsApplication1
             {
                 MessageBox.Show("Error: Could not read file from disk. Original error: " + oops.Message);
             }
+            finally
+            {
+                if (textReader != null) textReader.Close();
+            }
 
 
             return file_loaded;
@@ -526,7 +536,7 @@ namespace WindowsFormsApplication1
 
             string startupPath = System.Windows.Forms.Application.StartupPath;
             string file_path = startupPath + @"\Hart Lite language\mfi_lite_language.xml";
-
+            XmlReader textReader = null;
 
             try
             {
@@ -535,7 +545,7 @@ namespace WindowsFormsApplication1
 
 
                     // Create an XML document type reader.
-                    XmlReader textReader = XmlReader.Create(file_path);
+                    textReader = XmlReader.Create(file_path);
 
                     // The table is created only when the file exists, so with no file there is no
                     // "language" table and no message. A second call finds the table already
@@ -619,6 +629,10 @@ namespace WindowsFormsApplication1
             catch (Exception oops)
             {
                 MessageBox.Show(String.Format("Error {0}", oops.ToString()));
+            }
+            finally
+            {
+                if (textReader != null) textReader.Close();
             }
 
         }

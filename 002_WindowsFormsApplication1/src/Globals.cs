@@ -107,7 +107,7 @@ namespace WindowsFormsApplication1
 		"P600","P601","P602","P603","P604","P605","P606","P607", "P697",
 		"P610", "P611", "P612", "P613", "P613","P614","P615",
 		"P616", "P617", "P618", "P619", "P620","P621","P622","P623",
-		"P624", "P625","P626", "P627", "P628","P628","P630","P631",
+		"P624", "P625","P626", "P627", "P628","P629","P630","P631",
 		"P632", "P633","P634", "P635", "P636","P637","P638","P639",
 		"P640", "P641", "P645", "P696", "P697","P808","P809","P834",
 		"P835", "P838", "P839", "P840", "P851","P852","P854","P860","P870",
@@ -1180,7 +1180,7 @@ namespace WindowsFormsApplication1
 			{// P606
 				"606",	// Address,
 				"RD_WR",	// rd_wr,
-				"U_DC2",	// unit_type,
+				"U_NO",	// unit_type,
 				"-1E38",	// min,
 				"3.4E38",	// max,
 				"1",	// default,
@@ -1821,7 +1821,7 @@ namespace WindowsFormsApplication1
 				"U_NO",	// unit_type,
 				"1",	// min,
 				"3",	// max,
-				"0",	// default,
+				"1",	// default,
 				"1",	// retained,
 				"0",	// retained[30],
 				"1",// checksum;
@@ -1906,7 +1906,8 @@ namespace WindowsFormsApplication1
 			"U_VEL",	
 			"U_FLO_OR_AREA",
 			"U_MU_M",
-			"U_M_DEG_C"	
+			"U_M_DEG_C",
+			"U_MV"
 			};
         /// <summary>
         /// This holds the display text for each unit type, by the same position as
