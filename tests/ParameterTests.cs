@@ -408,8 +408,10 @@ namespace WindowsFormsApplication1.Tests
                 Assert.Equal(0, level.SelectedIndex);
                 Assert.False(Get<ToolStripMenuItem>(form, "runBootloaderControlToolStripMenuItem").Enabled);
 
-                // An answer without "address:value", as the device echoes "/P-5", changes nothing.
+                // An answer without "address:value", as the device echoes "/P-5", or for an address
+                // past the list changes nothing.
                 Ui.Call(form, "ProcessParamReply", "/P-5");
+                Ui.Call(form, "ProcessParamReply", "/p1000:3");
                 Assert.Equal(7, Dat(form, 105));
 
                 // Two checksummed pages in one string: each is checked and read on its own.

@@ -1021,7 +1021,7 @@ namespace WindowsFormsApplication1
 
         /// <summary>
         /// The reply is expected to look like a two-character prefix, then address:value. Anything
-        /// else is ignored.
+        /// else, or an address outside MFParamList, is ignored.
         /// </summary>
         private void ProcessParamReply(string ParamReplyString){
             
@@ -1041,6 +1041,7 @@ namespace WindowsFormsApplication1
             {
                 return;
             }
+            if (tempAdd < 0 || tempAdd >= MFParamList.Length) return;
 
             UpdatePCParam(tempAdd,tempDat);
             // The cached value is set only for entries marked in use. UpdatePCParam above also
