@@ -158,13 +158,13 @@ namespace WindowsFormsApplication1
             // 
             this.C_englishToolStripMenuItem.Name = "C_englishToolStripMenuItem";
             this.C_englishToolStripMenuItem.Text = "English";
-            this.C_englishToolStripMenuItem.Click += new System.EventHandler(this.germanToolStripMenuItem_Click);
+            this.C_englishToolStripMenuItem.Click += new System.EventHandler(this.C_englishToolStripMenuItem_Click);
             // 
             // C_germanToolStripMenuItem
             // 
             this.C_germanToolStripMenuItem.Name = "C_germanToolStripMenuItem";
             this.C_germanToolStripMenuItem.Text = "German";
-            this.C_germanToolStripMenuItem.Click += new System.EventHandler(this.germanToolStripMenuItem1_Click);
+            this.C_germanToolStripMenuItem.Click += new System.EventHandler(this.C_germanToolStripMenuItem_Click);
             // 
             // deviceToolStripMenuItem
             // 
@@ -206,7 +206,7 @@ namespace WindowsFormsApplication1
             this.runBootloaderControlToolStripMenuItem.Enabled = false;
             this.runBootloaderControlToolStripMenuItem.Name = "runBootloaderControlToolStripMenuItem";
             this.runBootloaderControlToolStripMenuItem.Text = "Run bootloader control";
-            this.runBootloaderControlToolStripMenuItem.Click += new System.EventHandler(this.Bootloader_button_Click_1);
+            this.runBootloaderControlToolStripMenuItem.Click += new System.EventHandler(this.runBootloaderControlToolStripMenuItem_Click);
             // 
             // toolStripMenuItem1
             // 

@@ -365,11 +365,11 @@ namespace WindowsFormsApplication1
                       
                         //Delete previous version of same-name file and create a new one
                         System.IO.File.WriteAllText(filecreate, string.Empty);
-                        using (System.IO.StreamWriter sepeator = new System.IO.StreamWriter(filecreate, true, Encoding.Default))
+                        using (System.IO.StreamWriter separator_writer = new System.IO.StreamWriter(filecreate, true, Encoding.Default))
                         {
                             // A first line of "sep=;" tells spreadsheet programs that honour it to
                             // split columns on ';' regardless of regional settings.
-                            sepeator.WriteLine(sep);
+                            separator_writer.WriteLine(sep);
                         }
                         // Encoding.Default is the system ANSI code page, so localized headers are
                         // written in that code page.
@@ -487,11 +487,11 @@ namespace WindowsFormsApplication1
             my_communications.comPort.Close();
         }
 
-        private void Bootloader_button_Click_1(object sender, EventArgs e)
+        private void runBootloaderControlToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Polling stops before the one-shot command is queued, so no other request is sent in
             // its place.
-            my_communications.timer1.Enabled = false;
+            my_communications.rx_timeout_timer.Enabled = false;
             command_data[0] = 1;
             command_data[1] = 0;
             command_data[2] = 1;

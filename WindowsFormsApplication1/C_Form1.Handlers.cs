@@ -490,7 +490,7 @@ namespace WindowsFormsApplication1
                             // currentParamAdd also indexes MFParamList, which must be that large.
                             if (currentParamAdd > 800)
                             {
-                                if (MFParamList[currentParamAdd].inuse == 1) textBox5.Text = MFParamList[currentParamAdd].desc;
+                                if (MFParamList[currentParamAdd].inuse == 1) textBox5.Text = MFParamList[currentParamAdd].units;
                                 else textBox5.Text = "";
 
                                 if (Globals.A_parameter_info[offset, 2] == "U_MU")  //if measurement units... then adjust the value returned for significance and decimal point...   
@@ -861,7 +861,7 @@ namespace WindowsFormsApplication1
 
                         else
                         {
-                            if (MFParamList[n].inuse == 1) textBox5.Text = MFParamList[n].desc;
+                            if (MFParamList[n].inuse == 1) textBox5.Text = MFParamList[n].units;
                             else textBox5.Text = "";
                         }
 
@@ -878,7 +878,7 @@ namespace WindowsFormsApplication1
                     textBox4.Text = "";
                     if (n >= 0)
                     {
-                        textBox5.Text = MFParamList[n].desc;
+                        textBox5.Text = MFParamList[n].units;
                         textBox6.Text = my_language.get_description_from_MF_pnum(comboBox1.Text);
                     }
 
@@ -952,13 +952,9 @@ namespace WindowsFormsApplication1
             this.Close();
         }
 
-        /// <summary>
-        /// Despite its name, this handler selects English; germanToolStripMenuItem1_Click selects
-        /// German.
-        /// </summary>
-        private void germanToolStripMenuItem_Click(object sender, EventArgs e)
+        private void C_englishToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            set_laguage("English");
+            set_language("English");
             my_language.update_control_string_to_language(this);
             my_language.update_menus_by_language(menuStrip1);
             comboBox1_SelectedIndexChanged(null, null); //need to do this to update text box under comboboxfirst....
@@ -966,9 +962,9 @@ namespace WindowsFormsApplication1
             settings.save_data_settings();
         }
 
-        private void germanToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void C_germanToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            set_laguage("German");
+            set_language("German");
             my_language.update_control_string_to_language((Control)this);
             my_language.update_control_string_to_language(this);
 
@@ -981,7 +977,7 @@ namespace WindowsFormsApplication1
 
         }
 
-        private void set_laguage(String language = null)
+        private void set_language(String language = null)
         {
             // With no argument, the stored Globals.language is applied again to the menu ticks. A
             // name other than "English" or "German" changes nothing.
@@ -1386,7 +1382,7 @@ namespace WindowsFormsApplication1
             update_tool_strip();
 
 
-            this.Text = my_language.get_control_laguage_string_from_control_name("C_Form1");
+            this.Text = my_language.get_control_language_string_from_control_name("C_Form1");
 
 
             FlowSpeedo.firsttime = true;  //until we have updated the speedo face....
@@ -1499,7 +1495,7 @@ namespace WindowsFormsApplication1
             Login LoginForm = new Login(this.Icon);
 
             LoginForm.ShowDialog();
-            poulate_combo_box();
+            populate_combo_box();
             LoginForm.Dispose();
             // This relies on the declared order of timer1_mode. Logon is queued only once the
             // state is timer1_send_finished or later; earlier states are left to run.

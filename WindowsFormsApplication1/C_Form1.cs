@@ -42,14 +42,14 @@ namespace WindowsFormsApplication1
         }
 
         /// <summary>
-        /// One MF parameter as the parameter file and the device give it; desc holds its units.
+        /// One MF parameter as the parameter file and the device give it.
         /// </summary>
         private struct MFParam
         {
             public int inuse;
             public UInt16 dat;
             public int stat;
-            public string desc;
+            public string units;
         }
 
         private const byte MFCommandNumber = Decode_hart_command.MFCommandNumber;
@@ -181,16 +181,16 @@ namespace WindowsFormsApplication1
             my_communications = new Communications();
             my_communications.set_com_port(Globals.port_name);
 
-            set_laguage();
+            set_language();
             my_language.update_control_string_to_language(this);
             my_language.update_menus_by_language(menuStrip1);
-            poulate_combo_box();
+            populate_combo_box();
 
             foreach (DataRow row in parameter_dataset.Tables["Parameters"].Rows)
             {
                 int n = (int)row["offset"];
                 MFParamList[n].inuse = 1;
-                MFParamList[n].desc = row["Units"].ToString();
+                MFParamList[n].units = row["Units"].ToString();
             }
 
             InitParamFormHandle = new InitParamForm();
@@ -247,7 +247,7 @@ namespace WindowsFormsApplication1
             ManualParamBox.AppendText(text);
         }
 
-        private void poulate_combo_box()
+        private void populate_combo_box()
         {
             comboBox1.Items.Clear();
             if (Globals.logon_level >= 2)
@@ -810,7 +810,7 @@ namespace WindowsFormsApplication1
                         my_communications.myBufLen = 0;
                         // The communications timer is stopped once data arrives, so a late timeout
                         // cannot start a resend.
-                        my_communications.timer1.Enabled = false;
+                        my_communications.rx_timeout_timer.Enabled = false;
 
                         button_connected.BackColor = Color.LightGreen;
                         button_connected.Text = my_language.get_string_from_control_name("M_connected");
@@ -831,7 +831,7 @@ namespace WindowsFormsApplication1
                         {//if from MicroFlow
                             if (response.MFByteLen > 0 && MFComMode == 100)
                             {
-                                PServer2.SendMessage(response.MFByte, response.MFByteLen, PServer2.clientse);
+                                PServer2.SendMessage(response.MFByte, response.MFByteLen, PServer2.client_stream);
                             }
                             else
                             {
@@ -994,20 +994,20 @@ namespace WindowsFormsApplication1
 
                 case timer1_mode.timer1_logon:
                     // The buffer allocated here is replaced by GetBytes on the next line.
-                    byte[] b;//1 byte logon level, 1 write protect byte, 4 passcode bytes
-                    b = new byte[4];
+                    byte[] passcode_bytes;//1 byte logon level, 1 write protect byte, 4 passcode bytes
+                    passcode_bytes = new byte[4];
                     // GetBytes gives the byte order of the host, which is little-endian on
                     // Windows. Bytes 3 to 0 are copied in reverse, so the passcode is sent most
                     // significant byte first.
-                    b = BitConverter.GetBytes(Globals.passcode);
+                    passcode_bytes = BitConverter.GetBytes(Globals.passcode);
 
                     command_data[0] = Globals.logon;
                     if(Globals.write_protect) command_data[1]=1;
                     else command_data[1]=0;
-                    command_data[2] = b[3];
-                    command_data[3] = b[2];
-                    command_data[4] = b[1];
-                    command_data[5] = b[0];
+                    command_data[2] = passcode_bytes[3];
+                    command_data[3] = passcode_bytes[2];
+                    command_data[4] = passcode_bytes[1];
+                    command_data[5] = passcode_bytes[0];
 
                     send_hart_command_number = 122;
                     send_hart_command_len = 6;
@@ -1454,12 +1454,12 @@ namespace WindowsFormsApplication1
                 try{
                     //Get time string
 
-                    string tt="";
+                    string SiteTimeString="";
 
-                    tt = tt.Insert(tt.Length,MFSiteID + "<");
+                    SiteTimeString = SiteTimeString.Insert(SiteTimeString.Length,MFSiteID + "<");
 
                     //current time
-                    tt = tt.Insert(tt.Length,DateTime.Now.Year.ToString("0000") 
+                    SiteTimeString = SiteTimeString.Insert(SiteTimeString.Length,DateTime.Now.Year.ToString("0000") 
                         + DateTime.Now.Month.ToString("00") + DateTime.Now.Day.ToString("00")
                         + DateTime.Now.Hour.ToString("00") + DateTime.Now.Minute.ToString("00")
                         + DateTime.Now.Second.ToString("00") + "=");
@@ -1467,7 +1467,7 @@ namespace WindowsFormsApplication1
                     // The file is opened in append mode and reopened for every trace line, so a
                     // crash can lose at most the current line.
                     using (StreamWriter outputFile = new StreamWriter(RecorderFileName, true)){
-                        outputFile.WriteLine(RecordTraceString + tt);
+                        outputFile.WriteLine(RecordTraceString + SiteTimeString);
                         outputFile.Close();
                         outputFile.Dispose();
                     }

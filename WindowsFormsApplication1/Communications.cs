@@ -22,7 +22,7 @@ namespace WindowsFormsApplication1
         /// Receive timeout timer; the interval is set to 2000 ms before each send, and rx_timeout
         /// is only raised on the third elapse without a good frame.
         /// </summary>
-        public System.Timers.Timer timer1 = new System.Timers.Timer(800);
+        public System.Timers.Timer rx_timeout_timer = new System.Timers.Timer(800);
         /// <summary>
         /// Holds RTS high while the frame goes out; the interval is recalculated per frame from its
         /// length.
@@ -66,7 +66,7 @@ namespace WindowsFormsApplication1
             comPort.StopBits = StopBits.One;
             comPort.DataBits = 8;
             comPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(comPort_DataReceived);
-            timer1.Elapsed += new System.Timers.ElapsedEventHandler(timer1_elapsed);
+            rx_timeout_timer.Elapsed += new System.Timers.ElapsedEventHandler(rx_timeout_timer_elapsed);
             rts_timer.Elapsed += new System.Timers.ElapsedEventHandler(rts_timer_elapsed);
             if (Type.GetType("Mono.Runtime") != null)
             {
@@ -127,12 +127,12 @@ namespace WindowsFormsApplication1
                 // Reads one byte at a time because the decoder is driven per byte and must see
                 // every byte in order.
                 comPort.Read(rx_data, 0, 1);
-                if (decode_hart2(rx_data[0]))
+                if (decode_hart_byte(rx_data[0]))
                 {
                     got_hart_data = true;
                     // A good frame stops the timeout timer so rx_timeout cannot be set after the
                     // reply has arrived.
-                    timer1.Enabled = false;
+                    rx_timeout_timer.Enabled = false;
                 }
             }
         }
@@ -165,9 +165,9 @@ namespace WindowsFormsApplication1
             bool error = false;
             int no_of_preambles = 5;
 
-            if (timer1.Enabled)
-                timer1.Enabled = false;
-            timer1.Interval = 2000;
+            if (rx_timeout_timer.Enabled)
+                rx_timeout_timer.Enabled = false;
+            rx_timeout_timer.Interval = 2000;
             Array.Clear(Send_buf, 0, 255);
             // Five 0xFF preambles precede the start code; the checksum starts after them at
             // startIndex.
@@ -244,8 +244,8 @@ namespace WindowsFormsApplication1
 
                 // About 9.2 ms per byte at 1200 baud with 11 bits per character, plus
                 // carrier_on_delay; for example 12 bytes gives 110 ms of RTS.
-                float della_time = ((float)txLen * 9.2F) + carrier_on_delay;
-                rts_timer.Interval = (int)della_time; //timing needed for carrier on
+                float rts_time = ((float)txLen * 9.2F) + carrier_on_delay;
+                rts_timer.Interval = (int)rts_time; //timing needed for carrier on
                 comPort.RtsEnable = true;
                 // Short pause after raising RTS so the modem carrier is up before the first byte
                 // is written.
@@ -266,10 +266,10 @@ namespace WindowsFormsApplication1
             // The receive timeout is only started after transmission ends, and only when
             // CheckElapse is set.
             if (CheckElapse)
-                timer1.Enabled = true;
+                rx_timeout_timer.Enabled = true;
         }
 
-        private void timer1_elapsed(object source, ElapsedEventArgs e)
+        private void rx_timeout_timer_elapsed(object source, ElapsedEventArgs e)
         {//check_rx_time_out
             //if this is called and rx is up then check for rx complete
             timeOutCount++;
@@ -286,7 +286,7 @@ namespace WindowsFormsApplication1
         /// Byte-wise frame decoder; returns true only on the byte that completes a frame whose XOR
         /// check byte matches. The state stays in fields between calls.
         /// </summary>
-        public bool decode_hart2(byte data)
+        public bool decode_hart_byte(byte data)
         {//decode_hart_buffer
             int i;
             bool good_data = false;
@@ -402,7 +402,7 @@ namespace WindowsFormsApplication1
                     break;
             }//end switch
             return good_data;
-        }//end decode_hart2()
+        }//end decode_hart_byte()
 
         /// <summary>
         /// Raw write without framing; RTS is held 60 ms before the write for carrier turn-on, and

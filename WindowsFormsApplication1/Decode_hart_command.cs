@@ -23,7 +23,7 @@ namespace WindowsFormsApplication1
         public string MFData;
         public byte[] Device_type = new byte[2];
         public byte[] Device_id = new byte[3];
-        public byte[] Manufacters_ID = new byte[2];
+        public byte[] Manufacturers_ID = new byte[2];
         public byte[] private_label_distributor_code = new byte[2];
         private byte[] data = new byte[4];
         public float[] value = new float[150];
@@ -61,8 +61,8 @@ namespace WindowsFormsApplication1
                     Device_id_lng = hart_data[11] * 65536 + hart_data[12] * 256 + hart_data[13];
                     int device_configuration_change_counter = hart_data[15];
                     int extended_field_device_status = hart_data[17] + 256 * hart_data[16];
-                    Manufacters_ID[0] = hart_data[19];
-                    Manufacters_ID[1] = hart_data[20];
+                    Manufacturers_ID[0] = hart_data[19];
+                    Manufacturers_ID[1] = hart_data[20];
                     private_label_distributor_code[0] = hart_data[21];
                     private_label_distributor_code[1] = hart_data[22];
                     Device_profile = hart_data[23];

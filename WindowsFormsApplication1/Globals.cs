@@ -84,7 +84,7 @@ namespace WindowsFormsApplication1
         /// </summary>
         public static byte[] Device_type = new byte[2];
         public static byte[] Device_id = new byte[3];
-        public static byte[] Manufacters_ID = new byte[2];
+        public static byte[] Manufacturers_ID = new byte[2];
         /// <summary>
         /// P133 in A_parameter_info limits the poll address to 0..63, so a value outside that range
         /// does not match the parameter table.

@@ -11,7 +11,7 @@ namespace WindowsFormsApplication1
     {
         public delegate void MyEventHandler(byte[] data, int length);
         public event MyEventHandler ReceivedPipe;
-        public NamedPipeServerStream clientse;
+        public NamedPipeServerStream client_stream;
         private string pipe_name;
         private Thread listen_thread;
 
@@ -38,15 +38,15 @@ namespace WindowsFormsApplication1
             while (true)
             {
                 // One client at a time; when it goes, the pipe waits for the next one.
-                clientse = new NamedPipeServerStream(pipe_name, PipeDirection.InOut, 1);
-                clientse.WaitForConnection();
+                client_stream = new NamedPipeServerStream(pipe_name, PipeDirection.InOut, 1);
+                client_stream.WaitForConnection();
                 int length;
-                while ((length = clientse.Read(buffer, 0, buffer.Length)) > 0)
+                while ((length = client_stream.Read(buffer, 0, buffer.Length)) > 0)
                 {
                     if (ReceivedPipe != null)
                         ReceivedPipe((byte[])buffer.Clone(), length);
                 }
-                clientse.Dispose();
+                client_stream.Dispose();
             }
         }
 

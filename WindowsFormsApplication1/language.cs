@@ -85,7 +85,7 @@ namespace WindowsFormsApplication1
         /// <summary>
         /// Get the text through label name
         /// 
-        /// must know the laguage at first
+        /// must know the language at first
         /// 
         /// </summary>
         /// <param name="label_name"></param>
@@ -120,14 +120,14 @@ namespace WindowsFormsApplication1
         /// </summary>
         public void LoadUserMsgLanguage()
         {
-            #region Load User MSG List Laguage
+            #region Load User MSG List Language
             for (int i = 0; i < UserMsgListName.Length; i++)
             {
-                UserMsgListMsg[i] = get_control_laguage_string_from_control_name(UserMsgListName[i]);
+                UserMsgListMsg[i] = get_control_language_string_from_control_name(UserMsgListName[i]);
             }
             for (int i = 0; i < TraceListName.Length; i++)
             {
-                TraceListMsg[i] = get_control_laguage_string_from_control_name(TraceListName[i]);
+                TraceListMsg[i] = get_control_language_string_from_control_name(TraceListName[i]);
             }
             #endregion
 
@@ -136,7 +136,7 @@ namespace WindowsFormsApplication1
         public string[] TraceListName = new string[5];
         public string[] TraceListMsg = new string[5];
 
-        public string get_control_laguage_string_from_control_name(string control_name)
+        public string get_control_language_string_from_control_name(string control_name)
         {
             string text = "";
 
@@ -153,7 +153,7 @@ namespace WindowsFormsApplication1
             }
 
             return text;
-        }//public string get_control_laguage_string_from_control_name(string control_name)
+        }//public string get_control_language_string_from_control_name(string control_name)
 
         public void update_control_string_to_language(Control controls)
         {
@@ -175,13 +175,13 @@ namespace WindowsFormsApplication1
                         // foreach cast throws. Only one level of drop-downs is translated.
                         foreach (ToolStripMenuItem subitem in item.DropDownItems)
                         {
-                            temp_str = get_control_laguage_string_from_control_name(subitem.Name);
+                            temp_str = get_control_language_string_from_control_name(subitem.Name);
                             if (temp_str != "")
                                 subitem.Text = temp_str;
                         }
                     }
 
-                    temp_str = get_control_laguage_string_from_control_name(item.Name);
+                    temp_str = get_control_language_string_from_control_name(item.Name);
                     if (temp_str != "")
                         item.Text = temp_str;
                 }
@@ -192,7 +192,7 @@ namespace WindowsFormsApplication1
         public void update_form(Form this_form)
         {
             string temp_str = "";
-            temp_str = get_control_laguage_string_from_control_name(this_form.Name);
+            temp_str = get_control_language_string_from_control_name(this_form.Name);
             // The title is assigned even when the result is "". Controls and menu items keep their
             // old text in that case.
             this_form.Text = temp_str;
@@ -211,7 +211,7 @@ namespace WindowsFormsApplication1
                 if (c.Name != null)
                 {
                     temp_str = "";
-                    temp_str = get_control_laguage_string_from_control_name(c.Name);
+                    temp_str = get_control_language_string_from_control_name(c.Name);
                     if (temp_str != "")
                         c.Text = temp_str;
                 }

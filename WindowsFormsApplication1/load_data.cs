@@ -13,7 +13,7 @@ namespace WindowsFormsApplication1
         /// </summary>
         public load_data()
         {
-            string foo = "";
+            string reading_tag = "";
 
             ///////////////////////////////////////////////////////////////////////////
             //Proceed first in the Appdata area
@@ -47,10 +47,10 @@ namespace WindowsFormsApplication1
                         switch (Input.NodeType)
                         {
                             case XmlNodeType.Element:
-                                foo = Input.Name;
+                                reading_tag = Input.Name;
                                 break;
                             case XmlNodeType.Text:
-                                switch (foo)
+                                switch (reading_tag)
                                 {
                                     case "Port": Globals.comPort.PortName = Input.Value; break;
                                     case "Hex_File_name": Globals.hex_file_name = Input.Value; break;

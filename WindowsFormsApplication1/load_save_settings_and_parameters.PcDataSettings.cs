@@ -18,8 +18,8 @@ namespace WindowsFormsApplication1
              * get_install_ini_file  = true   use the dbi pc ini file in the intallation directory. if false file is loaded from app data
              */
 
-            string foo = "";
-            string[] bar = new string[4];
+            string reading_tag = "";
+            string[] parts = new string[4];
             string settings_path = "";
             XmlReader Input = null;
             try
@@ -47,13 +47,13 @@ namespace WindowsFormsApplication1
                         switch (Input.NodeType)
                         {
                             case XmlNodeType.Element:
-                                foo = Input.Name;
+                                reading_tag = Input.Name;
                                 break;
                             // Whitespace between elements arrives as Whitespace nodes, not Text,
                             // so it never reaches this switch. An empty element gives no Text node
                             // and keeps the previous value.
                             case XmlNodeType.Text:
-                                switch (foo)
+                                switch (reading_tag)
                                 {
                                     case "Ini_file_version": Globals.ini_file_version = Input.Value; break;
                                     case "Port": Globals.port_name = Input.Value; break;
@@ -62,19 +62,19 @@ namespace WindowsFormsApplication1
                                         // 0x02; repeated spaces are dropped. Fewer than two tokens
                                         // throws into the catch below after any earlier byte is
                                         // stored.
-                                        bar = Input.Value.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                                        Globals.Device_type[0] = Convert.ToByte(bar[0], 16);
-                                        Globals.Device_type[1] = Convert.ToByte(bar[1], 16); break;
+                                        parts = Input.Value.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                                        Globals.Device_type[0] = Convert.ToByte(parts[0], 16);
+                                        Globals.Device_type[1] = Convert.ToByte(parts[1], 16); break;
                                     case "Device_ID":
                                         // Same format with three bytes, e.g. "00 12 AB".
-                                        bar = Input.Value.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                                        Globals.Device_id[0] = Convert.ToByte(bar[0], 16);
-                                        Globals.Device_id[1] = Convert.ToByte(bar[1], 16);
-                                        Globals.Device_id[2] = Convert.ToByte(bar[2], 16); break;
+                                        parts = Input.Value.Split(" ".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                                        Globals.Device_id[0] = Convert.ToByte(parts[0], 16);
+                                        Globals.Device_id[1] = Convert.ToByte(parts[1], 16);
+                                        Globals.Device_id[2] = Convert.ToByte(parts[2], 16); break;
                                     // Decimal, not hex: Convert.ToByte without a base accepts 0 to
                                     // 255 and throws otherwise.
-                                    case "Manufacterers_ID0": Globals.Manufacters_ID[0] = Convert.ToByte(Input.Value); break;
-                                    case "Manufacterers_ID1": Globals.Manufacters_ID[1] = Convert.ToByte(Input.Value); break;
+                                    case "Manufacterers_ID0": Globals.Manufacturers_ID[0] = Convert.ToByte(Input.Value); break;
+                                    case "Manufacterers_ID1": Globals.Manufacturers_ID[1] = Convert.ToByte(Input.Value); break;
                                     case "Poll_address": Globals.Device_polling_address = Convert.ToByte(Input.Value); break;
                                     case "Distributor": Globals.distributor = Input.Value; break;
                                     // Parsed as a 16-bit value and widened to int, so the range is

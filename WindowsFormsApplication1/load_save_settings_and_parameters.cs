@@ -102,8 +102,8 @@ namespace WindowsFormsApplication1
                 // form load_data_settings splits and parses with base 16.
                 textWriter.WriteElementString("Device_Type", BitConverter.ToString(Globals.Device_type).Replace("-", " "));
                 textWriter.WriteElementString("Device_ID", BitConverter.ToString(Globals.Device_id).Replace("-", " "));
-                textWriter.WriteElementString("Manufacterers_ID0", Globals.Manufacters_ID[0].ToString());
-                textWriter.WriteElementString("Manufacterers_ID1", Globals.Manufacters_ID[1].ToString());
+                textWriter.WriteElementString("Manufacterers_ID0", Globals.Manufacturers_ID[0].ToString());
+                textWriter.WriteElementString("Manufacterers_ID1", Globals.Manufacturers_ID[1].ToString());
                 textWriter.WriteElementString("Poll_address", Globals.Device_polling_address.ToString());
                 textWriter.WriteElementString("Distributor", Globals.distributor.ToString());
                 textWriter.WriteElementString("Date_format", Globals.date_format.ToString());
@@ -207,10 +207,10 @@ namespace WindowsFormsApplication1
                                         // Saved as decimal, so read as decimal here; values
                                         // outside 0 to 255 throw OverflowException and stop the
                                         // load.
-                                        Globals.Manufacters_ID[0] = Convert.ToByte(textReader.Value);
+                                        Globals.Manufacturers_ID[0] = Convert.ToByte(textReader.Value);
                                         break;
                                     case ("Manufacterers_ID1"):
-                                        Globals.Manufacters_ID[1] = Convert.ToByte(textReader.Value);
+                                        Globals.Manufacturers_ID[1] = Convert.ToByte(textReader.Value);
                                         break;
                                     case ("Poll_address"):
                                         Globals.Device_polling_address = Convert.ToByte(textReader.Value);

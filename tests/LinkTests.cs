@@ -232,7 +232,7 @@ namespace WindowsFormsApplication1.Tests
             Assert.Equal(3, identity.hardware_revision);
             Assert.Equal(new byte[] { 0x01, 0x11, 0x70 }, identity.Device_id);
             Assert.Equal(70000, identity.Device_id_lng);
-            Assert.Equal(new byte[] { 0x00, 0x60 }, identity.Manufacters_ID);
+            Assert.Equal(new byte[] { 0x00, 0x60 }, identity.Manufacturers_ID);
             Assert.Equal(new byte[] { 0x00, 0x61 }, identity.private_label_distributor_code);
             Assert.Equal(1, identity.Device_profile);
 
@@ -279,7 +279,7 @@ namespace WindowsFormsApplication1.Tests
         {
             List<int> ends = new List<int>();
             for (int i = 0; i < bytes.Length; i++)
-                if (link.decode_hart2(bytes[i]))
+                if (link.decode_hart_byte(bytes[i]))
                     ends.Add(i);
             return ends.ToArray();
         }
