@@ -394,7 +394,7 @@ namespace WindowsFormsApplication1
                                 DataLogParser(ref line, ref tempNum, ref tempSigStrength, ref tempConfidence, ref lineDate, ref lineTime);
 
                                 //Change flowrate to 2 decimal places
-                                tempNum = (float)Math.Round((double)tempNum,2);
+                                tempNum = (float)Math.Round(tempNum,2);
 
                                 //Format tempDate
                                 tempDate = lineDate;
@@ -495,7 +495,7 @@ namespace WindowsFormsApplication1
             command_data[0] = 1;
             command_data[1] = 0;
             command_data[2] = 1;
-            send_hart_command_number = (byte)(MFModeCommandNumber);
+            send_hart_command_number = MFModeCommandNumber;
             send_hart_command_len = 3;
             single_command_send = true;
             // The mode command goes out with the three data bytes {1, 0, 1} and no reply is

@@ -472,7 +472,6 @@ namespace WindowsFormsApplication1
                         i_device_units = (int)value[offset];
                         if (single_command_send) textBox4.Text = value[offset].ToString();
                         s_device_units = units_string_from_int(i_device_units);
-                        float my_r = measurement_from_units(f_transducer_data_range, i_device_units);
 
                         textBox5.Text = s_device_units;
                     }
@@ -853,7 +852,6 @@ namespace WindowsFormsApplication1
 
                     if (index >= 0)
                     {
-                        string s_can_set = Globals.A_parameter_info[index, 2];
                         if (comboBox1.Text == "P104")
                         {
                             textBox5.Text = unit_type_string_to_engineering_val_string("U_MU");
@@ -965,7 +963,6 @@ namespace WindowsFormsApplication1
         private void C_germanToolStripMenuItem_Click(object sender, EventArgs e)
         {
             set_language("German");
-            my_language.update_control_string_to_language((Control)this);
             my_language.update_control_string_to_language(this);
 
             my_language.update_menus_by_language(menuStrip1);
@@ -1017,7 +1014,7 @@ namespace WindowsFormsApplication1
             send_hart_command_len = 5;
             command_data[0] = 0; //set unused to zero.
             command_data[1] = 0;  //read
-            command_data[2] = (byte)1; //will variable.
+            command_data[2] = 1; //will variable.
 
             command_data[3] = 13; //PNUM
             command_data[4] = 4; //PCNT
@@ -1028,7 +1025,6 @@ namespace WindowsFormsApplication1
         void ReplayTimer_Tick(object sender, System.EventArgs e)
         {
             //called at regular intervals to read data from log files and send them to process.
-            Random rnd = new Random();
 
             // Status 2 means playing and 0 means stopped. Any other value, such as 1, leaves the
             // timer running without doing anything.
@@ -1058,7 +1054,7 @@ namespace WindowsFormsApplication1
                             MFReplayerCurFileRec = File.ReadAllLines(MFReplayerCurFile);
                             MFReplayerCurRecIndex = 0;
 
-                            MyGraph.Title.Text = MFReplayerCurFile.ToString() + " ...";
+                            MyGraph.Title.Text = MFReplayerCurFile + " ...";
                         }
                         else
                         {
@@ -1160,7 +1156,7 @@ namespace WindowsFormsApplication1
         {
             if (comboBox1.SelectedIndex != -1)
             {
-                byte[] data = new byte[4];
+                byte[] data;
                 String s = comboBox1.Text;
                 int index = get_index_pnumber_string(s);
                 int pnum;
@@ -1237,7 +1233,6 @@ namespace WindowsFormsApplication1
             if (comboBox1.SelectedIndex != -1)
             {
                 String s = comboBox1.Text;
-                String s2 = "";
                 int index = get_index_pnumber_string(s);
                 int pnum = Convert.ToInt32(comboBox1.Text.Substring(1, comboBox1.Text.Length - 1));
                 if (HartRqPending == 0 && MFInitStatus == 10)
@@ -1262,8 +1257,7 @@ namespace WindowsFormsApplication1
                     else if (MFComMode == 50 && MFInitStatus == 10)
                     {
                         textBox4.Text = "";
-                        s2 = "/P" + pnum;
-                        MFSendCommand(s2);
+                        MFSendCommand("/P" + pnum);
                     }
                 }
                 // Unlike set, the current parameter and status text are updated even when no

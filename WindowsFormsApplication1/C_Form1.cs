@@ -630,7 +630,7 @@ namespace WindowsFormsApplication1
 
                 case timer1_mode.timer1_send_address:
                     C_button1_search.Text = my_language.get_string_from_control_name("M_scanning");
-                    my_communications.Device_polling_address = (byte)Convert.ToByte(textBox1.Text);
+                    my_communications.Device_polling_address = Convert.ToByte(textBox1.Text);
                     button_connected.BackColor = Color.Transparent;
                     textBox1.Text = my_communications.Device_polling_address.ToString();
                     listBox1.Items.Clear();
@@ -663,12 +663,11 @@ namespace WindowsFormsApplication1
                                                                                 my_communications.Hart_rx_data,
                                                                                 my_communications.no_of_bytes,
                                                                                 out no_of_parameters);
-                        string say = string.Format("{0}  :{1:0000}    :{2:X00}:{3:X00}",
+                        StatusLabel.Text = string.Format("{0}  :{1:0000}    :{2:X00}:{3:X00}",
                                                          my_communications.Device_polling_address,
                                                          response.Device_id_lng,
                                                          response.Device_type[0],
                                                          response.Device_type[1]);
-                        StatusLabel.Text = say;
                         C_button1_search.Text = my_language.get_string_from_control_name("M_disconnect");
                         button_connected.Text = my_language.get_string_from_control_name("M_connected");
 
@@ -993,9 +992,7 @@ namespace WindowsFormsApplication1
                     break;
 
                 case timer1_mode.timer1_logon:
-                    // The buffer allocated here is replaced by GetBytes on the next line.
                     byte[] passcode_bytes;//1 byte logon level, 1 write protect byte, 4 passcode bytes
-                    passcode_bytes = new byte[4];
                     // GetBytes gives the byte order of the host, which is little-endian on
                     // Windows. Bytes 3 to 0 are copied in reverse, so the passcode is sent most
                     // significant byte first.
@@ -1373,9 +1370,9 @@ namespace WindowsFormsApplication1
                 MyLine6.Clear();
                 // DelIndex marks the point on the trace. The flow parser only accepts 0 to 1023,
                 // and the catch path resets it to 0, so it always indexes a value that exists.
-                MyPoints2.Add((float)DelIndex, 100 + InterpTraceNum[DelIndex] + 20);
+                MyPoints2.Add(DelIndex, 100 + InterpTraceNum[DelIndex] + 20);
                 // Marker 6 is placed at x=3 but takes its height from sample index 2.
-                MyPoints6.Add((float)(3), 100 + InterpTraceNum[2] + 20);
+                MyPoints6.Add(3, 100 + InterpTraceNum[2] + 20);
 
                 TraceGraph.Invalidate();
 

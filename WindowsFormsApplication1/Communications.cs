@@ -123,7 +123,6 @@ namespace WindowsFormsApplication1
             byte[] rx_data = new byte[2];
             while (comPort.BytesToRead > 0)
             {
-                int bytes_to_read = comPort.BytesToRead;
                 // Reads one byte at a time because the decoder is driven per byte and must see
                 // every byte in order.
                 comPort.Read(rx_data, 0, 1);
@@ -168,7 +167,7 @@ namespace WindowsFormsApplication1
             if (rx_timeout_timer.Enabled)
                 rx_timeout_timer.Enabled = false;
             rx_timeout_timer.Interval = 2000;
-            Array.Clear(Send_buf, 0, 255);
+            Array.Clear(Send_buf, 0, Send_buf.Length);
             // Five 0xFF preambles precede the start code; the checksum starts after them at
             // startIndex.
             for (int i = 0; i < no_of_preambles; i++)
@@ -234,7 +233,6 @@ namespace WindowsFormsApplication1
             
             if (!error)
             {
-                byte[] temp = new byte[2];
                 // Drains stale bytes so leftovers from an earlier reply are not decoded as part of
                 // the new one.
                 while (comPort.BytesToRead > 0)
@@ -244,7 +242,7 @@ namespace WindowsFormsApplication1
 
                 // About 9.2 ms per byte at 1200 baud with 11 bits per character, plus
                 // carrier_on_delay; for example 12 bytes gives 110 ms of RTS.
-                float rts_time = ((float)txLen * 9.2F) + carrier_on_delay;
+                float rts_time = (txLen * 9.2F) + carrier_on_delay;
                 rts_timer.Interval = (int)rts_time; //timing needed for carrier on
                 comPort.RtsEnable = true;
                 // Short pause after raising RTS so the modem carrier is up before the first byte
@@ -297,7 +295,7 @@ namespace WindowsFormsApplication1
                 case 0:
                     // Clears the raw capture buffer while waiting for a preamble, including the
                     // byte just stored.
-                    for (i = 0; i < 300; i++)
+                    for (i = 0; i < myBuf.Length; i++)
                         myBuf[i] = 0;
                     if (data == 0xFF)
                         hart_decode_mode = 1;
@@ -501,15 +499,13 @@ namespace WindowsFormsApplication1
                         comPort.Open();
                     }
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string msg = ex.Message;
                     Open_error = true;
                 }
             }
-            catch (Exception ex1)
+            catch (Exception)
             {
-                string msg = ex1.Message;
                 Open_error = true;
             }
             return Open_error;
@@ -528,13 +524,13 @@ namespace WindowsFormsApplication1
             _Device_id[2] = 0;
             if (address1 > 65535)
             {//Manufacturers id
-                divisor = (int)address1 / 65536;
+                divisor = address1 / 65536;
                 _Device_id[0] = (byte)divisor;
                 address1 -= divisor * 65536;
             }
             if (address1 >= 256)
             {
-                divisor = (int)address1 / 256;
+                divisor = address1 / 256;
                 _Device_id[1] = (byte)divisor;
                 address1 -= divisor * 256;
             }

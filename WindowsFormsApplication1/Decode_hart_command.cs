@@ -52,7 +52,7 @@ namespace WindowsFormsApplication1
                     device_revision = hart_data[7];
                     software_revision = hart_data[8];
                     // Only the upper five bits of this byte are kept as the hardware revision.
-                    hardware_revision = (int)(hart_data[9]) >> 3;
+                    hardware_revision = hart_data[9] >> 3;
                     Device_id[0] = hart_data[11];
                     Device_id[1] = hart_data[12];
                     Device_id[2] = hart_data[13];
@@ -150,7 +150,6 @@ namespace WindowsFormsApplication1
                     parameter_offset = hart_data[4];
                     // Values are written from parameter_offset onward, so successive replies fill
                     // separate parts of value.
-                    int no_of_values = hart_data[5];
                     no_values = hart_data[5];
                     int read_buffer = hart_data[6];
                     if (write_ack == 0)
@@ -161,12 +160,12 @@ namespace WindowsFormsApplication1
                                 // Each value takes 4 bytes starting at index 7; for example value
                                 // i=2 uses bytes 15 to 18. The loop stops at the array end or when
                                 // the reply runs out.
-                                for (int i = 0; i < no_of_values && i + parameter_offset < value.Length && (i * 4) + 10 < hart_data.Length; i++)
+                                for (int i = 0; i < no_values && i + parameter_offset < value.Length && (i * 4) + 10 < hart_data.Length; i++)
                                 {
-                                    data[0] = (byte)hart_data[(i * 4) + 10];
-                                    data[1] = (byte)hart_data[(i * 4) + 9];
-                                    data[2] = (byte)hart_data[(i * 4) + 8];
-                                    data[3] = (byte)hart_data[(i * 4) + 7];
+                                    data[0] = hart_data[(i * 4) + 10];
+                                    data[1] = hart_data[(i * 4) + 9];
+                                    data[2] = hart_data[(i * 4) + 8];
+                                    data[3] = hart_data[(i * 4) + 7];
                                     value[i + parameter_offset] = BitConverter.ToSingle(data, 0);
                                 }
                                 break;
@@ -177,12 +176,12 @@ namespace WindowsFormsApplication1
                         switch (write_ack_status)
                         {
                             case 0: //no error
-                                for (int i = 0; i < no_of_values && i + parameter_offset < value.Length && (i * 4) + 10 < hart_data.Length; i++)
+                                for (int i = 0; i < no_values && i + parameter_offset < value.Length && (i * 4) + 10 < hart_data.Length; i++)
                                 {
-                                    data[0] = (byte)hart_data[(i * 4) + 10];
-                                    data[1] = (byte)hart_data[(i * 4) + 9];
-                                    data[2] = (byte)hart_data[(i * 4) + 8];
-                                    data[3] = (byte)hart_data[(i * 4) + 7];
+                                    data[0] = hart_data[(i * 4) + 10];
+                                    data[1] = hart_data[(i * 4) + 9];
+                                    data[2] = hart_data[(i * 4) + 8];
+                                    data[3] = hart_data[(i * 4) + 7];
                                     value[i + parameter_offset] = BitConverter.ToSingle(data, 0);
                                 }
                                 break;

@@ -21,7 +21,6 @@ namespace WindowsFormsApplication1
         /// <returns></returns>
         public string get_description_from_pnum(string pnum)
         {
-            int size= Globals.description_array.GetLength(0);
             string text;
             string label_name;
             string temp = pnum.ToUpper();
@@ -53,7 +52,6 @@ namespace WindowsFormsApplication1
 
         public string get_description_from_MF_pnum(string pnum)
         {
-            int size = Globals.description_array.GetLength(0);
             string text;
             string label_name;
             string temp = pnum.ToUpper();

@@ -365,8 +365,6 @@ namespace WindowsFormsApplication1
 
                 reading_tag = "ff";
                 string[] parts = new string[4];
-                string startupPath = System.Windows.Forms.Application.StartupPath;
-
                 // Declare an XML document type reader object
                 textReader = XmlReader.Create(file_path);
 
