@@ -1389,8 +1389,8 @@ namespace WindowsFormsApplication1
             FlowSpeedo.surface = FlowSpeedo.buff.Graphics;
             FlowSpeedo.surface.PixelOffsetMode = PixelOffsetMode.HighQuality;
             FlowSpeedo.surface.SmoothingMode = SmoothingMode.HighQuality;
-            // 235 is the gauge zero; ProcessSpeedo measures from the same 235.
-            FlowSpeedo.CurrentAngle = 235.0;
+            // StartAngle is the gauge zero; ProcessSpeedo measures from it too.
+            FlowSpeedo.CurrentAngle = FlowSpeedo.StartAngle;
             FlowSpeedo.surface.FillRectangle(Brushes.Snow, FlowSpeedo.DrawingRectangle);
             FlowSpeedo.surface.DrawImageUnscaled(FlowSpeedo.img1, new Point(10, 10));
 
@@ -1465,8 +1465,8 @@ namespace WindowsFormsApplication1
         {
 
             // Find new angle to set
-            FlowSpeedo.FinalAngle = 235 + MFFlowVel * FlowSpeedo.AngleRange / MFFlowScaleMax;
-            // Only the upper end is clamped, so a negative MFFlowVel gives an angle below 235.
+            FlowSpeedo.FinalAngle = FlowSpeedo.StartAngle + MFFlowVel * FlowSpeedo.AngleRange / MFFlowScaleMax;
+            // Only the upper end is clamped, so a negative MFFlowVel gives an angle below StartAngle.
             // Example: with AngleRange 270 and MFFlowScaleMax 10, a flow of 5 gives 235 + 135 =
             // 370.
             if (FlowSpeedo.FinalAngle > FlowSpeedo.EndAngle) FlowSpeedo.FinalAngle = FlowSpeedo.EndAngle;

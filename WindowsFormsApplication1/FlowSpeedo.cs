@@ -18,7 +18,7 @@ namespace WindowsFormsApplication1
         /// <summary>
         /// The needle starts at the StartAngle position.
         /// </summary>
-        public static double CurrentAngle = 235;
+        public static double CurrentAngle = StartAngle;
         public static double FinalAngle = 0;
         public static Graphics surface;
         public static bool firsttime;
