@@ -4,7 +4,7 @@
 The real device sits behind a HART modem on a serial port. This program opens a pseudo-terminal,
 links the given name (e.g. /dev/ttyUSB0) to its slave end, and answers HART request frames from
 its own state: identity, a float table, loop current, logon, mode, the MF parameters and a flow
-velocity that varies with time. Frames and commands are described in DEVICE.md.
+velocity that varies with time.
 
 Usage: python3 stubs/hart_device.py /dev/ttyUSB0 [poll_address]
 Prints "ready <link>" on stdout once the link exists, one log line per request on stderr, and

@@ -7,8 +7,8 @@ using Xunit;
 namespace WindowsFormsApplication1.Tests
 {
     /// <summary>
-    /// Jobs 5 to 14: parameters, poll address, loop current, values, logon, access level, the
-    /// manual MF box and the language switch; then the rules they rest on.
+    /// Parameters, poll address, loop current, values, logon, access level, the manual MF box and
+    /// the language switch; then the rules they rest on.
     /// </summary>
     public class ParameterTests
     {
@@ -43,7 +43,7 @@ namespace WindowsFormsApplication1.Tests
             return (UInt16)p.GetType().GetField("dat").GetValue(p);
         }
 
-        static void Connected(string link, Action<C_Form1> job)
+        static void Connected(string link, Action<C_Form1> action)
         {
             using (new Device(link))
             {
@@ -51,7 +51,7 @@ namespace WindowsFormsApplication1.Tests
                 try
                 {
                     Assert.True(Device.Connect(form, link));
-                    job(form);
+                    action(form);
                 }
                 finally
                 {
@@ -75,7 +75,7 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
-        public void Job05_ParameterListByLogonLevelShowsDescriptionUnitsAndEnterAddsP()
+        public void ParameterListByLogonLevelShowsDescriptionUnitsAndEnterAddsP()
         {
             Globals.logon_level = 0;
             C_Form1 form = Ui.StartProgram();
@@ -109,7 +109,7 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
-        public void Job06_GetReadsHartParameterByTableRowAndMfParameterByText()
+        public void GetReadsHartParameterByTableRowAndMfParameterByText()
         {
             Connected("/dev/ttyUSB41", form =>
             {
@@ -128,7 +128,7 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
-        public void Job07_SetWritesBothKindsAndRefusesNonWholeMfValue()
+        public void SetWritesBothKindsAndRefusesNonWholeMfValue()
         {
             Connected("/dev/ttyUSB42", form =>
             {
@@ -155,7 +155,7 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
-        public void Job08_SetPollAddressMovesDeviceAndLaterScanFindsItThere()
+        public void SetPollAddressMovesDeviceAndLaterScanFindsItThere()
         {
             Connected("/dev/ttyUSB43", form =>
             {
@@ -179,7 +179,7 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
-        public void Job09_FixedCurrentResumeAndTrimsWithPolledReadout()
+        public void FixedCurrentResumeAndTrimsWithPolledReadout()
         {
             Connected("/dev/ttyUSB44", form =>
             {
@@ -207,7 +207,7 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
-        public void Job10_GetValuesShowsTransducerTypeAndUnits()
+        public void GetValuesShowsTransducerTypeAndUnits()
         {
             Connected("/dev/ttyUSB45", form =>
             {
@@ -221,7 +221,7 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
-        public void Job11_LogonSendsPasscodeAndWriteProtectAndShowsDeviceAnswer()
+        public void LogonSendsPasscodeAndWriteProtectAndShowsDeviceAnswer()
         {
             Connected("/dev/ttyUSB46", form =>
             {
@@ -241,7 +241,7 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
-        public void Job12_AccessLevelChangeIsSentAndAnswerEnablesTools()
+        public void AccessLevelChangeIsSentAndAnswerEnablesTools()
         {
             Connected("/dev/ttyUSB47", form =>
             {
@@ -260,7 +260,7 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
-        public void Job13_ManualQuerySendAndDefault()
+        public void ManualQuerySendAndDefault()
         {
             Connected("/dev/ttyUSB48", form =>
             {
@@ -285,7 +285,7 @@ namespace WindowsFormsApplication1.Tests
         }
 
         [Fact]
-        public void Job14_GermanSwitchesCaptionsIsSavedAndNextStartUsesIt()
+        public void GermanSwitchesCaptionsIsSavedAndNextStartUsesIt()
         {
             C_Form1 form = Ui.StartProgram();
             try

@@ -12,8 +12,8 @@ using Label = System.Windows.Forms.Label;
 namespace WindowsFormsApplication1.Tests
 {
     /// <summary>
-    /// Jobs 15 to 19: trace view, flow view and speedometer, recording, replay, export to CSV; and
-    /// the parsers they rest on.
+    /// Trace view, flow view and speedometer, recording, replay, export to CSV; and the parsers
+    /// they rest on.
     /// </summary>
     public class TraceTests
     {
