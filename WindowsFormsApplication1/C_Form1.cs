@@ -1128,9 +1128,7 @@ namespace WindowsFormsApplication1
                                     InitParamFormHandle.UpdateBar((int)Math.Round(100.0F * InitParamCount / 40.0F)); }));
                             else
                                 InitParamFormHandle.UpdateBar((int)Math.Round(100.0F * InitParamCount / 40.0F));
-                                // This call is outside the if/else and always runs, whatever the
-                                // indentation suggests.
-                                InitParamFormHandle.Update();
+                            InitParamFormHandle.Update();
                             System.Threading.Thread.Sleep(5);
                         }
                         catch (Exception){

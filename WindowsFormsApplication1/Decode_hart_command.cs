@@ -192,7 +192,7 @@ namespace WindowsFormsApplication1
                 default:
                     break;
             }//end switch
-        }//end decode_hart_command1
+        }//end Decode_hart_command
         
     }//end of class
 }//end of name space

@@ -11,8 +11,8 @@ namespace WindowsFormsApplication1
         public static double StartAngle = 235;
         public static double AngleRange = 250;
         /// <summary>
-        /// Set once when the class loads: 235 + 250 = 485. It must stay below StartAngle and
-        /// AngleRange, and later changes to them leave it unchanged.
+        /// Set once when the class loads: 235 + 250 = 485. Later changes to StartAngle and
+        /// AngleRange leave it unchanged.
         /// </summary>
         public static double EndAngle = StartAngle + AngleRange;
         /// <summary>
