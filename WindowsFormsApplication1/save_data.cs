@@ -23,7 +23,7 @@ namespace WindowsFormsApplication1
                 // This folder layout must match the path load_data reads from.
                 string CommonPath = DataPath + @"\Zentrix";
 
-                //Check there is a Common pathand create if n
+                //Check there is a Common path and create it if not
                 DirectoryInfo di_common = new DirectoryInfo(CommonPath);
                 if (!di_common.Exists)
                 {
